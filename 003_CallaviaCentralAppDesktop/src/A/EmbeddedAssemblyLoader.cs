@@ -1,0 +1,251 @@
+using System;
+using System.Collections;
+using System.IO;
+using System.Reflection;
+using System.Threading;
+namespace A
+{
+    //--------------------------------------------------------
+    internal class EmbeddedAssemblyLoader
+    //--------------------------------------------------------
+    {
+        //--------------------------------------------------------
+        public EmbeddedAssemblyLoader()
+        //--------------------------------------------------------
+        {
+        }
+
+        /// <summary>
+        /// This table also serves as the lock object for OnAssemblyResolve.
+        /// </summary>
+        private static readonly Hashtable loadedAssemblies = new Hashtable();   // All the Assemblies we've seen so far. For every assembly we'll cache it
+
+        // in case it's loaded multiple times.
+        private static readonly Hashtable assemblyResources = new Hashtable();
+
+        //--------------------------------------------------------
+        internal static void Initialize()
+        //--------------------------------------------------------
+        {
+            // Each character is stored bitwise-complemented. The loop below restores it before
+            // use.
+            string text1 = "ﾾﾇﾐﾙﾋ\uFFD1ﾬﾚﾜﾊﾍﾖﾋﾆ\uFFD1ﾼﾍﾆﾏﾋﾐﾘﾍﾞﾏﾗﾆￓ\uFFDFﾩﾚﾍﾌﾖﾐﾑￂￎ\uFFC8\uFFD1ￆ\uFFD1ￊ\uFFD1ￎￓ\uFFDFﾼﾊﾓﾋﾊﾍﾚￂﾑﾚﾊﾋﾍﾞﾓￓ\uFFDFﾯﾊﾝﾓﾖﾜﾴﾚﾆﾫﾐﾔﾚﾑￂﾑﾊﾓﾓﾟﾮﾞﾒﾕￇﾦﾏﾦ\uFFD0ﾝﾬￊﾵﾍￔﾥﾓﾙﾦﾭ\uFFD0ﾈￂￂﾟﾱﾚﾇﾐ\uFFD1ﾾﾌﾋﾐﾍﾫﾞﾑﾘﾐￓ\uFFDFﾩﾚﾍﾌﾖﾐﾑￂￎￇ\uFFD1ￍ\uFFD1\uFFC8\uFFD1ￎￓ\uFFDFﾼﾊﾓﾋﾊﾍﾚￂﾑﾚﾊﾋﾍﾞﾓￓ\uFFDFﾯﾊﾝﾓﾖﾜﾴﾚﾆﾫﾐﾔﾚﾑￂﾑﾊﾓﾓﾟﾩﾻﾦﾽￍﾘﾙﾶﾐￏﾇﾍﾊￋﾰﾕﾧﾑﾊﾶￊﾾￂￂﾟﾱﾚﾇﾐ\uFFD1ﾼﾚﾑﾋﾍﾞﾓ\uFFD1ﾾﾊﾋﾗﾚﾑﾋﾖﾜﾞﾋﾖﾐﾑￓ\uFFDFﾩﾚﾍﾌﾖﾐﾑￂￍￋ\uFFD1\uFFC9\uFFD1ￎￎ\uFFD1ￎￓ\uFFDFﾼﾊﾓﾋﾊﾍﾚￂﾑﾚﾊﾋﾍﾞﾓￓ\uFFDFﾯﾊﾝﾓﾖﾜﾴﾚﾆﾫﾐﾔﾚﾑￂﾑﾊﾓﾓﾟﾙￇﾔￌﾴﾈﾶￇﾜﾾﾗﾧﾙﾌﾕￌﾨﾔﾏﾱﾱﾈￂￂﾟﾱﾚﾇﾐ\uFFD1ﾼﾚﾑﾋﾍﾞﾓ\uFFD1ﾼﾓﾖﾚﾑﾋￓ\uFFDFﾩﾚﾍﾌﾖﾐﾑￂￍￋ\uFFD1\uFFC9\uFFD1ￎￎ\uFFD1ￎￓ\uFFDFﾼﾊﾓﾋﾊﾍﾚￂﾑﾚﾊﾋﾍﾞﾓￓ\uFFDFﾯﾊﾝﾓﾖﾜﾴﾚﾆﾫﾐﾔﾚﾑￂﾑﾊﾓﾓﾟﾓﾻￍﾮﾴﾌￏﾷﾐﾱﾪﾈￔ\uFFD0ￔﾖￋﾩﾌￏﾥﾘￂￂﾟﾱﾚﾇﾐ\uFFD1ﾼﾚﾑﾋﾍﾞﾓ\uFFD1ﾲﾐﾛﾚﾓￓ\uFFDFﾩﾚﾍﾌﾖﾐﾑￂￍￋ\uFFD1\uFFC9\uFFD1ￎￎ\uFFD1ￎￓ\uFFDFﾼﾊﾓﾋﾊﾍﾚￂﾑﾚﾊﾋﾍﾞﾓￓ\uFFDFﾯﾊﾝﾓﾖﾜﾴﾚﾆﾫﾐﾔﾚﾑￂﾑﾊﾓﾓﾟￍﾚﾚﾧﾹﾶﾓﾧﾾﾭﾯﾽﾱﾝﾇﾌﾵﾞﾩﾹﾧﾮￂￂﾟﾱﾚﾇﾐ\uFFD1ﾼﾚﾑﾋﾍﾞﾓ\uFFD1ﾬﾋﾐﾍﾞﾘﾚ\uFFD1ﾼﾓﾖﾚﾑﾋￓ\uFFDFﾩﾚﾍﾌﾖﾐﾑￂￍￋ\uFFD1\uFFC9\uFFD1ￎￎ\uFFD1ￎￓ\uFFDFﾼﾊﾓﾋﾊﾍﾚￂﾑﾚﾊﾋﾍﾞﾓￓ\uFFDFﾯﾊﾝﾓﾖﾜﾴﾚﾆﾫﾐﾔﾚﾑￂﾑﾊﾓﾓﾟﾧﾖﾐﾔￇﾻﾊﾓﾌﾭﾜﾷﾺﾬﾼﾵﾏﾆﾵﾍﾱﾮￂￂﾟﾱﾚﾇﾐ\uFFD1ﾼﾚﾑﾋﾍﾞﾓ\uFFD1ﾫﾍﾖﾘﾘﾚﾍﾌￓ\uFFDFﾩﾚﾍﾌﾖﾐﾑￂￍￋ\uFFD1\uFFC9\uFFD1ￎￎ\uFFD1ￎￓ\uFFDFﾼﾊﾓﾋﾊﾍﾚￂﾑﾚﾊﾋﾍﾞﾓￓ\uFFDFﾯﾊﾝﾓﾖﾜﾴﾚﾆﾫﾐﾔﾚﾑￂﾑﾊﾓﾓﾟﾫￏﾎﾆￍﾯﾋﾛﾋﾳﾅￎￇﾙﾗﾱﾫﾽﾾﾥﾛﾘￂￂﾟﾱﾚﾇﾐ\uFFD1ﾯﾓﾞﾋﾙﾐﾍﾒￓ\uFFDFﾩﾚﾍﾌﾖﾐﾑￂￎￇ\uFFD1ￎ\uFFD1ￎￊ\uFFD1ￍￓ\uFFDFﾼﾊﾓﾋﾊﾍﾚￂﾑﾚﾊﾋﾍﾞﾓￓ\uFFDFﾯﾊﾝﾓﾖﾜﾴﾚﾆﾫﾐﾔﾚﾑￂﾑﾊﾓﾓﾟﾮﾘﾹﾉﾚﾸﾺﾨﾘﾅﾥﾯﾚﾐﾝﾮﾚﾚￎﾏﾶﾾￂￂﾟﾱﾚﾇﾐ\uFFD1ﾯﾓﾞﾋﾙﾐﾍﾒ\uFFD1ﾻﾞﾋﾞￓ\uFFDFﾩﾚﾍﾌﾖﾐﾑￂￎￇ\uFFD1ￎ\uFFD1ￎￊ\uFFD1ￍￓ\uFFDFﾼﾊﾓﾋﾊﾍﾚￂﾑﾚﾊﾋﾍﾞﾓￓ\uFFDFﾯﾊﾝﾓﾖﾜﾴﾚﾆﾫﾐﾔﾚﾑￂﾑﾊﾓﾓﾟﾙﾎﾥﾩﾧﾉﾲﾒﾏﾐﾫﾕﾔﾫﾌ\uFFD0ﾖﾲﾯﾌﾛﾮￂￂﾟﾱﾚﾇﾐ\uFFD1ﾬﾋﾐﾍﾞﾘﾚￓ\uFFDFﾩﾚﾍﾌﾖﾐﾑￂￍￋ\uFFD1\uFFC9\uFFD1ￎￎ\uFFD1ￎￓ\uFFDFﾼﾊﾓﾋﾊﾍﾚￂﾑﾚﾊﾋﾍﾞﾓￓ\uFFDFﾯﾊﾝﾓﾖﾜﾴﾚﾆﾫﾐﾔﾚﾑￂﾑﾊﾓﾓﾟﾼﾱﾲﾺￋﾺﾋﾳﾘﾖﾳￔￎﾘﾹﾕﾕﾎﾑﾭﾊﾘￂￂﾟﾪﾏﾛﾞﾋﾚﾼﾓﾖﾚﾑﾋￓ\uFFDFﾩﾚﾍﾌﾖﾐﾑￂￎ\uFFC8\uFFD1\uFFC9\uFFD1\uFFC9\uFFD1ￎￓ\uFFDFﾼﾊﾓﾋﾊﾍﾚￂﾑﾚﾊﾋﾍﾞﾓￓ\uFFDFﾯﾊﾝﾓﾖﾜﾴﾚﾆﾫﾐﾔﾚﾑￂﾑﾊﾓﾓﾟﾊﾇﾨﾔﾝￋﾔﾸﾰￍ\uFFC9ￍﾏﾙￊ\uFFD0ﾞﾥﾾﾰﾉﾾￂￂ";
+            char[] array = text1.ToCharArray();
+            for (int i = 0; i < array.Length; i++)
+            {
+                array[i] = (char)~array[i];
+            }
+            text1 = new string(array);
+            string text = text1;
+            char[] array2 = new char[1]
+            {
+                '`'
+            };
+            // After splitting on '`' the entries come in pairs. The even index is a name, and the
+            // next entry is a manifest resource name.
+            string[] array3 = text.Split(array2);
+            if (array3 != null && array3.Length >= 0)
+            {
+                for (int j = 0; j < array3.Length; j += 2)
+                {
+                    // Pairs whose resource name starts with the ZB.A(13347) prefix are written as
+                    // files next to the executing assembly. They are not resolved in memory.
+                    if (array3[j + 1].StartsWith(ZB.A(13347)))
+                    {
+                        try
+                        {
+                            Assembly executingAssembly = Assembly.GetExecutingAssembly();
+                            string text2 = Path.Combine(Path.GetDirectoryName(executingAssembly.Location), array3[j]);
+                            // An existing file is never overwritten.
+                            if (System.IO.File.Exists(text2))
+                            {
+                                continue;
+                            }
+                            string[] manifestResourceNames = executingAssembly.GetManifestResourceNames();
+                            foreach (string text3 in manifestResourceNames)
+                            {
+                                if (text3 == array3[j + 1])
+                                {
+                                    Stream manifestResourceStream = executingAssembly.GetManifestResourceStream(text3);
+                                    byte[] array4 = YB.A(97, manifestResourceStream);
+                                    FileStream fileStream = new FileStream(text2, FileMode.Create, FileAccess.Write);
+                                    try
+                                    {
+                                        fileStream.Write(array4, 0, array4.Length);
+                                    }
+                                    finally
+                                    {
+                                        if (fileStream != null)
+                                        {
+                                            (fileStream).Dispose();
+                                        }
+                                    }
+                                    manifestResourceStream.Close();
+                                }
+                            }
+                        }
+                        catch
+                        {
+                        }
+                        // Any extraction failure is swallowed. The pair is then skipped and never
+                        // added to the in-memory table.
+                        continue;
+                    }
+                    // All other pairs map an assembly name to its resource name. A duplicate name
+                    // keeps the last resource name.
+                    assemblyResources[array3[j]] = array3[j + 1];
+                }
+            }
+            // Hooked only after the table is complete, so the handler never sees a partly built
+            // table.
+            AppDomain.CurrentDomain.AssemblyResolve += OnAssemblyResolve;
+        }
+        //--------------------------------------------------------
+        private static string WriteTempFile(byte[] data, string folder, string name, string extension)
+        //--------------------------------------------------------
+        {
+            // Files go into a subfolder of the user temp path. An existing file with the same name
+            // is reused without comparing content.
+            folder = Path.Combine(Path.GetTempPath(), folder);
+            string text = Path.Combine(folder, name + extension);
+            if (!System.IO.File.Exists(text))
+            {
+                Directory.CreateDirectory(folder);
+                FileStream fileStream = new FileStream(text, FileMode.Create, FileAccess.Write);
+                fileStream.Write(data, 0, data.Length);
+                fileStream.Close();
+            }
+            return text;
+        }
+        //--------------------------------------------------------
+        private static Assembly OnAssemblyResolve(object sender, ResolveEventArgs args)
+        //--------------------------------------------------------
+        {
+            // All resolves are serialized on one lock. The finally releases it on every return
+            // path.
+            System.Threading.Monitor.Enter(loadedAssemblies);
+            try
+            {
+                Assembly assembly = null;
+                string name = args.Name;
+                string text = string.Empty;
+                foreach (object item in assemblyResources.Keys)
+                {
+                    string text2 = (string)item;
+                    // Matching is by prefix: the table key must start with the requested name, and
+                    // only the first match counts.
+                    if (text2.StartsWith(name))
+                    {
+                        // A cached assembly is returned before any resource is read.
+                        assembly = (loadedAssemblies[text2] as Assembly);
+                        if (assembly != null)
+                        {
+                            return assembly;
+                        }
+                        text = (assemblyResources[text2] as string);
+                        break;
+                    }
+                }
+                // No matching key means null, so other handlers or normal failure apply.
+                if (text.Length == 0)
+                {
+                    return null;
+                }
+                System.Reflection.Assembly executingAssembly = Assembly.GetExecutingAssembly();
+                string[] manifestResourceNames = executingAssembly.GetManifestResourceNames();
+                foreach (string text3 in manifestResourceNames)
+                {
+                    if (text3 == text)
+                    {
+                        System.IO.Stream manifestResourceStream = executingAssembly.GetManifestResourceStream(text3);
+                        byte[] array = YB.A(97, manifestResourceStream);
+                        byte[] array2 = null;
+                        try
+                        {
+                            // A companion resource with the ZB.A(13350) suffix, when present,
+                            // becomes the second argument to Assembly.Load. If it is missing or
+                            // unreadable, array2 stays null.
+                            text += ZB.A(13350);
+                            string[] manifestResourceNames2 = executingAssembly.GetManifestResourceNames();
+                            foreach (string text4 in manifestResourceNames2)
+                            {
+                                if (text4 == text)
+                                {
+                                    Stream manifestResourceStream2 = executingAssembly.GetManifestResourceStream(text4);
+                                    array2 = YB.A(97, manifestResourceStream2);
+                                }
+                            }
+                        }
+                        catch (Exception)
+                        {
+                        }
+                        bool flag = false;
+                        try
+                        {
+                            if (array2 == null)
+                            {
+                                assembly = Assembly.Load(array);
+                            }
+                            else
+                            {
+                                try
+                                {
+                                    // If loading together with the companion bytes throws, the
+                                    // image is loaded again on its own.
+                                    assembly = Assembly.Load(array, array2);
+                                }
+                                catch (Exception)
+                                {
+                                    assembly = Assembly.Load(array);
+                                }
+                            }
+                        }
+                        catch (FileLoadException)
+                        {
+                            // FileLoadException and BadImageFormatException switch to writing a
+                            // temp file and loading it by path. Other exceptions leave this
+                            // handler.
+                            flag = true;
+                        }
+                        catch (BadImageFormatException)
+                        {
+                            flag = true;
+                        }
+                        if (flag)
+                        {
+                            string text5 = GetSimpleName(name);
+                            // The folder is the resource name with the suffix already appended
+                            // above. The file name is the simple assembly name.
+                            string text6 = WriteTempFile(array, text, text5, ZB.A(13353));
+                            if (array2 != null)
+                            {
+                                string text7 = WriteTempFile(array, text, text5, ZB.A(13362));
+                            }
+                            assembly = Assembly.LoadFile(text6);
+                        }
+                        // Cached under the requested name, so the next request for it returns
+                        // early.
+                        loadedAssemblies[name] = assembly;
+                        return assembly;
+                    }
+                }
+                return null;
+            }
+            finally
+            {
+                Monitor.Exit(loadedAssemblies);
+            }
+        }
+        //--------------------------------------------------------
+        private static string GetSimpleName(string name)
+        //--------------------------------------------------------
+        {
+            int num = name.IndexOf(',');
+            if (num >= 0)
+            {
+                name = name.Substring(0, num);
+            }
+            return name;
+        }
+    }
+}

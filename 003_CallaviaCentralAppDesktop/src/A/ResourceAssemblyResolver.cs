@@ -1,0 +1,80 @@
+using System;
+namespace A
+{
+    //--------------------------------------------------------
+    internal class ResourceAssemblyResolver
+    //--------------------------------------------------------
+    {
+        /// <summary>
+        /// Runs once per AppDomain, before Initialize or any handler can be used, so both hooks are
+        /// registered exactly once.
+        /// </summary>
+        static ResourceAssemblyResolver()
+        {
+            AppDomain.CurrentDomain.ResourceResolve += OnResourceResolve;
+            AppDomain.CurrentDomain.AssemblyResolve += OnAssemblyResolve;
+            System.Reflection.Assembly executingAssembly = System.Reflection.Assembly.GetExecutingAssembly();
+            string text = GetResourceAssemblyName(executingAssembly);
+            // This name has no file on disk, so loading it raises AssemblyResolve. The handlers
+            // must be hooked above first, or this load fails.
+            resourceAssembly = System.Reflection.Assembly.Load(text);
+        }
+        //--------------------------------------------------------
+        internal static void Initialize()
+        {
+        }
+        //--------------------------------------------------------
+        private static System.Reflection.Assembly OnAssemblyResolve(object sender, ResolveEventArgs args)
+        //--------------------------------------------------------
+        {
+            System.Reflection.Assembly executingAssembly = System.Reflection.Assembly.GetExecutingAssembly();
+            string text = GetResourceAssemblyName(executingAssembly);
+            if (args.Name.StartsWith(text))
+            {
+                System.IO.Stream manifestResourceStream = executingAssembly.GetManifestResourceStream(text);
+                // The resource bytes go through YB.A before Assembly.Load(byte[]), so the result
+                // has no file location.
+                byte[] buffer = YB.A(97, manifestResourceStream);
+                System.Reflection.Assembly assembly = System.Reflection.Assembly.Load(buffer);
+                return assembly;
+            }
+            // Returning null lets other resolvers run, or lets the load fail as usual.
+            return null;
+        }
+        //--------------------------------------------------------
+        private static string GetResourceAssemblyName(System.Reflection.Assembly assembly)
+        //--------------------------------------------------------
+        {
+            string text = assembly.FullName;
+            int num = text.IndexOf(',');
+            if (num >= 0)
+            {
+                text = text.Substring(0, num);
+            }
+            return text + '&';
+        }
+        private static readonly System.Reflection.Assembly resourceAssembly; //--------------------------------------------------------
+        /// <summary>
+        /// Answers only for resource names listed by the loaded resource assembly. Any other name
+        /// gets null.
+        /// </summary>
+        private static System.Reflection.Assembly OnResourceResolve(object sender, ResolveEventArgs args)
+        //--------------------------------------------------------
+        {
+            System.Reflection.Assembly assembly = ResourceAssemblyResolver.resourceAssembly;
+            if (assembly != null)
+            {
+                string[] manifestResourceNames = assembly.GetManifestResourceNames();
+                foreach (string text in manifestResourceNames)
+                {
+                    if (text == args.Name)
+                    {
+                        return assembly;
+                    }
+                }
+                return null;
+            }
+            return assembly;
+        }
+    }
+}

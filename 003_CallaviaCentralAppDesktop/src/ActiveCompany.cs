@@ -1,0 +1,97 @@
+using Callavia.AstorTango.Model;
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Callavia.Central.Client;
+
+namespace Callavia.Central.AppDesktop
+{
+    public static class ActiveCompany
+    {
+        private const string HlParameter = "HLNumber";
+        private const string CompanyParameter = "CompanyID";
+
+        public static string HlNumber { get; private set; }
+        public static bool HasHlNumber => !string.IsNullOrWhiteSpace(HlNumber);
+        public static Company Company { get; private set; }
+        public static bool HasCompany => Company != null;
+
+        public static void SetHlNumber(string hlNumber)
+        {
+            HlNumber = hlNumber;
+        }
+
+        public static void SetCompany(Company company)
+        {
+            Company = company;
+        }
+
+        public static void SetParameters(string[] args)
+        {
+            var nx = new Dictionary<string, string>();
+            foreach (var parameter in args)
+            {
+                // Only the first '=' matters for the key; a value with no '=' makes split[1] throw
+                // IndexOutOfRange, and extra '=' parts are dropped.
+                var split = parameter.Split('=');
+                // Add throws on a repeated key, so each argument name may appear only once.
+                nx.Add(split[0], split [1]);
+            }
+
+            AxConnectionManager connection;
+            if (nx.ContainsKey(HlParameter))
+            {
+                HlNumber = nx[HlParameter];
+                connection = AxConnectionManager.Get(HlNumber);
+                // On failed login the licence number stays set but no company is selected.
+                if (connection.Login())
+                {
+                    SetHlNumber(HlNumber);
+                }
+                else
+                {
+                    return;
+                }
+            }
+            else
+            {
+                return;
+            }
+
+            // The connection is always non-null here, since every other path has already returned.
+            if (nx.ContainsKey(CompanyParameter) && connection != null)
+            {
+                var companyId = -1;
+                // A non-numeric CompanyID is ignored silently, leaving no active company.
+                if (int.TryParse(nx[CompanyParameter], out companyId))
+                {
+                    Manager.AppDesktop.LoginToEmpresa(companyId, connection.ConnStrEmpresa(companyId));
+                    SetActiveCompany(companyId, connection);
+                }
+            }
+            else
+            {
+                return;
+            }
+        }    
+
+        public static void SetActiveCompany(int companyId, AxConnectionManager axConnManager)
+        {
+            // First throws if the connection lists no company with this id.
+            var name = axConnManager.ObtenerEmpresas().First(x => x.Id == companyId).Name;
+            if (!string.IsNullOrWhiteSpace(name))
+            {
+                ActiveCompany.Company = new Company()
+                {
+                    Id = companyId,
+                    Name = name
+                };
+            }
+            else
+            {
+                // Thrown when the matched company has a blank name.
+                throw new Exception("No se pudo obtener la empresa seleccionada");
+            }
+        }
+    }
+}

@@ -1,0 +1,59 @@
+using System;
+using MetroFramework.Forms;
+using Callavia.Central.Client;
+using System.Windows.Forms;
+namespace Callavia.Central.AppDesktop
+{
+    public class MetroProgressForm : MetroForm
+    {
+        /// <summary>
+        /// Holds the progress form from the latest StartProcess.
+        /// </summary>
+        ProgressForm pForm;
+
+        public MetroProgressForm()
+        {
+
+        }
+
+        //--------------------------------------------------------
+        public void WriteLog(string message, Exception e = null)
+        //--------------------------------------------------------
+        {
+            // Every message gets the ZB.A(9724) prefix. Messages with an exception are logged as
+            // errors after ErrorHelper.Convert.
+            message = global::A.ZB.A(9724) + message;
+            if (e == null)
+            {
+                Logger.Log.Info(message);
+            }
+            else
+            {
+                Logger.Log.Error(message, ErrorHelper.Convert(e));
+            }
+        }
+        //--------------------------------------------------------
+        public virtual void StartProcess(System.Windows.Forms.Form activeForm)
+        //--------------------------------------------------------
+        {
+            // The progress form is shown as an MDI child of the form passed in.
+            pForm = new ProgressForm
+            {
+                MdiParent = activeForm
+            };
+            pForm.Show();
+        }
+        //--------------------------------------------------------
+        public virtual void EndProcess()
+        //--------------------------------------------------------
+        {
+            // Does nothing if no progress form is open. The form is hidden, not disposed, and the
+            // reference is then dropped.
+            if (pForm != null)
+            {
+                pForm.Hide();
+            }
+            pForm = null;
+        }
+    }
+}

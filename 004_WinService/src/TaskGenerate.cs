@@ -1,0 +1,1 @@
+using Callavia.Central.Client;using Callavia.Central.Client.Model;using EmbeddedRuntime;namespace Callavia.Central.WinService.Tasks{public class TaskGenerate:TaskHandlerBase{public TaskGenerate():base(StringTable.Get(3718)){}protected override void ExecuteAction(LinkItemForProcess empresa,Manager manager){manager.TaskGenerateData(empresa.XmlParams);}}}

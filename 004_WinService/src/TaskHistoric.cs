@@ -1,0 +1,1 @@
+using Callavia.Central.Client;using Callavia.Central.Client.Model;using EmbeddedRuntime;namespace Callavia.Central.WinService.Tasks{public class TaskHistoric:TaskHandlerBase{public TaskHistoric(int interval):base(StringTable.Get(4201)){Interval=interval;}protected override void ExecuteAction(LinkItemForProcess empresa,Manager manager){manager.TaskToHistory();}}}

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 
 using Quaberio.Platform;
-using Quaberio.Platform.Linq;
 
 namespace Quaberio.Platform.System
 {

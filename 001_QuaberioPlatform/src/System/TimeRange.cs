@@ -1,6 +1,5 @@
 using System;
 
-using Quaberio.Platform.Linq;
 
 namespace Quaberio.Platform.System
 {

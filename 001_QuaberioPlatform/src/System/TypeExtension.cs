@@ -8,6 +8,14 @@ namespace Quaberio.Platform.System
 	public static partial class TypeExtension
 	{
 		/// <summary>
+		/// Obtiene atributos T en Type.
+		/// </summary>
+		public static T GetAttribute<T>(this Type type) where T : Attribute
+		{
+			return Attribute.GetCustomAttribute(type, typeof(T), true) as T;
+		}
+
+		/// <summary>
 		/// Obtiene las propiedades.
 		/// </summary>
 		public static List<PropertyInfo> GetPropertiesWithMetadata(this Type type)
@@ -49,7 +57,7 @@ namespace Quaberio.Platform.System
 			{
 				// Any failure, such as an unknown type or no public parameterless constructor, is
 				// rethrown as this one exception.
-				throw new Exception(string.Format("EJECUCION_DE_COMANDOS_NO_ES_UNA_INSTANCIA_VALIDA", fullClassName));
+				throw new Exception(string.Format("EJECUCION_DE_COMANDOS_NO_ES_UNA_INSTANCIA_VALIDA {0}", fullClassName));
 			}
 		}
 	}

@@ -74,7 +74,7 @@ namespace Quaberio.Platform.Xml
 			// StringWriter, whose declaration says utf-16.
 			using (var stringWriter = encoding == Encoding.UTF8 ? (StringWriter)new AxXmlStringWriter() : new StringWriter())
 			{
-				var serializer = new System.Xml.Serialization.XmlSerializer(typeof(T));
+				var serializer = new global::System.Xml.Serialization.XmlSerializer(typeof(T));
 				serializer.Serialize(stringWriter, obj);
 				return stringWriter.ToString();
 			}

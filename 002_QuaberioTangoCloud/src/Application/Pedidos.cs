@@ -10,7 +10,7 @@ namespace Quaberio.TangoCloud.Application
     public class Pedidos : CloudApplication
     {
         public Pedidos()
-            : base(CloudApplicationEnum.CallaviaPedidos, hasLicence: true)
+            : base(CloudApplicationEnum.CallaviaPedidos, linkTenant: true)
         {
             InternalName = Constants.AX_PEDIDOS_INTERNAL_NAME;
 

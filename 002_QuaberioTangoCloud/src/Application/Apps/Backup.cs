@@ -9,7 +9,7 @@ namespace Quaberio.TangoCloud.Application.Apps
     public class Backup : CloudApplication
     {
         public Backup()
-            : base(CloudApplicationEnum.CallaviaBackup, hasLicence: false)
+            : base(CloudApplicationEnum.CallaviaBackup, linkTenant: false)
         {
             InternalName = Constants.AX_BACKUP_INTERNAL_NAME;
 

@@ -9,7 +9,7 @@ namespace Quaberio.TangoCloud.Application.Apps
     public class Clientes : CloudApplication
     {
         public Clientes()
-            : base(CloudApplicationEnum.AxWebCustomers, hasLicence: true)
+            : base(CloudApplicationEnum.AxWebCustomers, linkTenant: true)
         {
             InternalName = Constants.AX_CUSTOMERS_INTERNAL_NAME;
 

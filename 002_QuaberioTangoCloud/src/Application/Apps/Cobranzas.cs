@@ -10,7 +10,7 @@ namespace Quaberio.TangoCloud.Application.Apps
     public class Cobranzas : CloudApplication
     {
         public Cobranzas()
-            : base(CloudApplicationEnum.CallaviaCobranzas, hasLicence: true)
+            : base(CloudApplicationEnum.CallaviaCobranzas, linkTenant: true)
         {
             InternalName = Constants.AX_COBRANZAS_INTERNAL_NAME;
 

@@ -9,7 +9,7 @@ namespace Quaberio.TangoCloud.Application.Apps
     public class Delivery : CloudApplication
     {
         public Delivery()
-            : base(CloudApplicationEnum.CallaviaDelivery, hasLicence: true)
+            : base(CloudApplicationEnum.CallaviaDelivery, linkTenant: true)
         {
             InternalName = Constants.AX_DELIVERY_INTERNAL_NAME;
 

@@ -10,7 +10,7 @@ namespace Quaberio.TangoCloud.Application.Apps
     public class Fichadas : CloudApplication
     {
         public Fichadas()
-            : base(CloudApplicationEnum.CallaviaFichadas, hasLicence: false)
+            : base(CloudApplicationEnum.CallaviaFichadas, linkTenant: false)
         {
             InternalName = Constants.AX_FICHADAS_INTERNAL_NAME;
 

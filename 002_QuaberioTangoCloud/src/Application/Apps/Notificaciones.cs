@@ -10,7 +10,7 @@ namespace Quaberio.TangoCloud.Application.Apps
     public class Notificaciones : CloudApplication
     {
         public Notificaciones()
-            : base(CloudApplicationEnum.CallaviaNotificaciones, hasLicence: false)
+            : base(CloudApplicationEnum.CallaviaNotificaciones, linkTenant: false)
         {
             InternalName = Constants.AX_NOTIFICACIONES_INTERNAL_NAME;
 

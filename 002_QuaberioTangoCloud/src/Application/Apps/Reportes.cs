@@ -9,7 +9,7 @@ namespace Quaberio.TangoCloud.Application.Apps
     public class Reportes : CloudApplication
     {
         public Reportes()
-            : base(CloudApplicationEnum.CallaviaReportes, hasLicence: true)
+            : base(CloudApplicationEnum.CallaviaReportes, linkTenant: true)
         {
             InternalName = Constants.AX_REPORTES_INTERNAL_NAME;
 

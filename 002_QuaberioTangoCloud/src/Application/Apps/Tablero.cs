@@ -9,7 +9,7 @@ namespace Quaberio.TangoCloud.Application.Apps
     public class Tablero : CloudApplication
     {
         public Tablero()
-            : base(CloudApplicationEnum.CallaviaTablero, hasLicence: true)
+            : base(CloudApplicationEnum.CallaviaTablero, linkTenant: true)
         {
             InternalName = Constants.AX_TABLERO_INTERNAL_NAME;
 

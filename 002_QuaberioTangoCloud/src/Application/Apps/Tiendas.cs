@@ -10,7 +10,7 @@ namespace Quaberio.TangoCloud.Application.Apps
     public class Tiendas : CloudApplication
     {
         public Tiendas()
-            : base(CloudApplicationEnum.CallaviaTiendas, hasLicence: true)
+            : base(CloudApplicationEnum.CallaviaTiendas, linkTenant: true)
         {
             InternalName = Constants.AX_TIENDAS_INTERNAL_NAME;
 

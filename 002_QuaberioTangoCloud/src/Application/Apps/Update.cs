@@ -9,7 +9,7 @@ namespace Quaberio.TangoCloud.Application.Apps
     public class Update : CloudApplication
     {
         public Update()
-            : base(CloudApplicationEnum.CallaviaUpdate, hasLicence: false)
+            : base(CloudApplicationEnum.CallaviaUpdate, linkTenant: false)
         {
             InternalName = Constants.AX_UPDATE_INTERNAL_NAME;
 

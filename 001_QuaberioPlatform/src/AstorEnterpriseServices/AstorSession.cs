@@ -11,7 +11,7 @@ namespace Quaberio.Platform.AstorEnterpriseServices
     /// Wrapper for the session component: user validation, login and logout, app registration,
     /// server listing and session details.
     /// </summary>
-    public class AstorSession : AstorEnterpriseService, IAstorSession
+    public class AstorSession : AstorEnterpriseService, IAstorSession, IAuthenticationProvider
     {
         private const string PROG_ID = "Astor_ServerManager.AstorSession";
 
@@ -85,6 +85,18 @@ namespace Quaberio.Platform.AstorEnterpriseServices
             }
 
             return svs;
+        }
+
+        #endregion
+        #region IAuthenticationProvider Members
+
+        public string AuthenticationType => PROG_ID;
+
+        public bool IntegratedSecurity => false;
+
+        public bool AuthenticateUser(string hlNumber, string username, string password, string terminal, out IList<ICompany> companies, out IUser user, out IAstorError error)
+        {
+            return IsValidUser(hlNumber, username, password, terminal, out companies, out user, out error);
         }
 
         #endregion

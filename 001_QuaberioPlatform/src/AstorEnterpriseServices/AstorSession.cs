@@ -74,8 +74,8 @@ namespace Quaberio.Platform.AstorEnterpriseServices
                         ID = (int)rsServers.Fields["Id_Server"].Value, 
                         Name = (string)rsServers.Fields["Nombre"].Value,
                         IP = (string)rsServers.Fields["IP"].Value,
-                        DBMS = (rsServers.Fields["TipoBDDB"].Value == "SI"),
-                        ComponentesMTS = (rsServers.Fields["ServerCORBAEmbedded"].Value == "SI")
+                        DBMS = ((string)rsServers.Fields["TipoBDDB"].Value == "SI"),
+                        ComponentesMTS = ((string)rsServers.Fields["ServerCORBAEmbedded"].Value == "SI")
                     };
 
                     svs.Add(s);

@@ -18,7 +18,7 @@ namespace Quaberio.Platform.RegEx
             try
             {
                 MailAddress address = new MailAddress(mail);
-                return Regex.IsMatch(mail, @"\A([a-z0-9\+\.\-]+)@([a-z0-9\-]+).([a-z]+)$");                
+                return Regex.IsMatch(mail, @"\A([a-z0-9\+\.\-]+)@([a-z0-9\-]+)\.([a-z]+)$");                
             }
             catch
             {

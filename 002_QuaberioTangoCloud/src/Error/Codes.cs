@@ -175,7 +175,7 @@ namespace Quaberio.TangoCloud.Error
         /// <summary>
         /// Default code 0x200, paired with TenantNotFoundException at 0x100.
         /// </summary>
-        public TenantAlreadyExistsException(int result = 0x200) : base("Empresa Quaberio ya no existe", result)
+        public TenantAlreadyExistsException(int result = 0x200) : base("Empresa Quaberio ya existe", result)
         { }
     }
 

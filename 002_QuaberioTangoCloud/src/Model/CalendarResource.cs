@@ -10,6 +10,7 @@ namespace Quaberio.TangoCloud.Model
         private static readonly string[] _SpanishOptions = 
                                         {
                                             "Ninguno",
+                                            "Configurar rango de fechas",
                                             "Ayer",
                                             "Hoy",
                                             "Semana anterior",
@@ -32,7 +33,8 @@ namespace Quaberio.TangoCloud.Model
                                             "Últimos tres años",
                                             "Últimos cuatro años",
                                             "Últimos cinco años",
-                                            "Configurar rango de fechas"
+                                            "Últimos 7 días",
+                                            "Últimos 30 días"
                                         };
         
         /// <summary>

@@ -263,6 +263,19 @@ namespace Quaberio.TangoCloud.Model
                     
                     from = new DateTime(today.Year - 4, 1, 1);
                     to = new DateTime(today.Year, 12, 31);
+                    break;
+
+                // The last N days end today, today included.
+                case CalendarFilterType.Last7Days:
+
+                    from = today.AddDays(-6);
+                    to = today;
+                    break;
+
+                case CalendarFilterType.Last30Days:
+
+                    from = today.AddDays(-29);
+                    to = today;
                     // A value with no case here leaves the previous bounds in place, apart from
                     // the time normalisation below.
                     break;

@@ -73,10 +73,9 @@ namespace Quaberio.TangoCloud.callaviaTablero
                 case PeriodoLive.drAnioAnterior:
                     return new DateTime(date.Year, 1, 1).AddYears(1);
 
-                // Any period rejected by IsValidForHistoric also throws here, with the same
-                // message as StartPeriod.
+                // Any period rejected by IsValidForHistoric also throws here.
                 default:
-                    throw new Exception("Error al calcular el periodo inicial");
+                    throw new Exception("Error al calcular el periodo final");
             }
         }
 

@@ -755,6 +755,28 @@ namespace Callavia.Central.AppDesktop
             return new StatusCodeEnum[] { StatusCodeEnum.Sent, StatusCodeEnum.Status };
         }
         /// <summary>
+        /// Every package has its input, so every state can be written to a file.
+        /// </summary>
+        private StatusCodeEnum[] GetAllowedDownloadStatus()
+        {
+            return GetAllowedDataInputStatus();
+        }
+        private StatusCodeEnum[] GetAllowedDataInputStatus()
+        {
+            return new StatusCodeEnum[] { StatusCodeEnum.Pending, StatusCodeEnum.Sent, StatusCodeEnum.Status, StatusCodeEnum.Received, StatusCodeEnum.Processed };
+        }
+        /// <summary>
+        /// Selects or clears every package row of the page and stores the ids as a click does.
+        /// </summary>
+        private void SelectAndDeselectUde(bool select)
+        {
+            if (select)
+                dgvPaqueteDebug.SelectAll();
+            else
+                dgvPaqueteDebug.ClearSelection();
+            DgvPaqueteDebug_CellClick(dgvPaqueteDebug, null);
+        }
+        /// <summary>
         /// Despite its name this only switches the log being viewed and highlights its button; it
         /// does not empty the file.
         /// </summary>
@@ -862,7 +884,7 @@ namespace Callavia.Central.AppDesktop
                 {
                     // Only the last MaxLogRows lines are shown, so large logs do not fill the text
                     // box.
-                    txt_log.Text = GetTail(Encoding.Default, Configuration.DesktopAppSettings.MaxLogRows);
+                    txt_log.Text = GetTail(Encoding.Default, Client.Configuration.DesktopAppSettings.MaxLogRows);
                     txt_log.SelectionStart = txt_log.Text.Length;
                     txt_log.ScrollToCaret();
                     // Stores the write time that the timer compares against, so the view is
@@ -1014,14 +1036,14 @@ namespace Callavia.Central.AppDesktop
 
         private void FilterTask(string task)
         {
-            DataTable dtAllData = Client.Manager.AppDesktop.Empresa.TnPaquete.GetRowsForDebug(Configuration.DesktopAppSettings.MaxGridPageRows);
+            DataTable dtAllData = Client.Manager.AppDesktop.Empresa.TnPaquete.GetRowsForDebug(Client.Configuration.DesktopAppSettings.MaxGridPageRows);
             dtAllData.DefaultView.RowFilter = "TipoTarea LIKE '%" + EscapeFilterValue(task) + "%'";
             FillRowSearchResult(dtAllData);
         }
 
         private void FilterState(string state)
         {
-            DataTable dtAllData = Client.Manager.AppDesktop.Empresa.TnPaquete.GetRowsForDebug(Configuration.DesktopAppSettings.MaxGridPageRows);
+            DataTable dtAllData = Client.Manager.AppDesktop.Empresa.TnPaquete.GetRowsForDebug(Client.Configuration.DesktopAppSettings.MaxGridPageRows);
             dtAllData.DefaultView.RowFilter = "DescEstado LIKE '%" + EscapeFilterValue(state) + "%'";
 
             FillRowSearchResult(dtAllData);
@@ -1029,14 +1051,14 @@ namespace Callavia.Central.AppDesktop
 
         private void FilterResult(string result)
         {
-            DataTable dtAllData = Client.Manager.AppDesktop.Empresa.TnPaquete.GetRowsForDebug(Configuration.DesktopAppSettings.MaxGridPageRows);
+            DataTable dtAllData = Client.Manager.AppDesktop.Empresa.TnPaquete.GetRowsForDebug(Client.Configuration.DesktopAppSettings.MaxGridPageRows);
             dtAllData.DefaultView.RowFilter = "Resultado LIKE '%" + EscapeFilterValue(result) + "%'";
             FillRowSearchResult(dtAllData);
         }
 
         private void FilterOperation(string operation)
         {
-            DataTable dtAllData = Client.Manager.AppDesktop.Empresa.TnPaquete.GetRowsForDebug(Configuration.DesktopAppSettings.MaxGridPageRows);
+            DataTable dtAllData = Client.Manager.AppDesktop.Empresa.TnPaquete.GetRowsForDebug(Client.Configuration.DesktopAppSettings.MaxGridPageRows);
             dtAllData.DefaultView.RowFilter = "Operacion LIKE '%" + EscapeFilterValue(operation) + "%'";
             FillRowSearchResult(dtAllData);
         }
@@ -1045,7 +1067,7 @@ namespace Callavia.Central.AppDesktop
         {
             // Unlike the other filters this binds the filtered view straight to the grid and hides
             // the pager, so its results are not paged.
-            DataTable dtAllData = Client.Manager.AppDesktop.Empresa.TnPaquete.GetRowsForDebug(Configuration.DesktopAppSettings.MaxGridPageRows);
+            DataTable dtAllData = Client.Manager.AppDesktop.Empresa.TnPaquete.GetRowsForDebug(Client.Configuration.DesktopAppSettings.MaxGridPageRows);
             dtAllData.DefaultView.RowFilter = "PedidoPaquete LIKE '%" + EscapeFilterValue(pedido) + "%'";
             dgvPaqueteDebug.DataSource = dtAllData;
             SetPagerControlState();
@@ -1185,7 +1207,7 @@ namespace Callavia.Central.AppDesktop
             try
             {
                 // Datatable with data obtained from the desktop database
-                DataTable dt = Client.Manager.AppDesktop.Empresa.TnPaquete.GetRowsForDebug(Configuration.DesktopAppSettings.MaxGridPageRows);
+                DataTable dt = Client.Manager.AppDesktop.Empresa.TnPaquete.GetRowsForDebug(Client.Configuration.DesktopAppSettings.MaxGridPageRows);
 
                 int totalRows = 0;
                 // totalRows is used as the number of pager items, not a row count, from here on.

@@ -28,7 +28,7 @@ namespace Callavia.Central.AppDesktop
             // is shown and before Form_Shown sets the notification handler.
             this.SetPanel(this.GetInitialControl());
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(Form));
-            this.Icon = ((System.Drawing.Icon)(resources.GetObject(global::A.ZB.A(7516))));
+            this.Icon = ((System.Drawing.Icon)(resources.GetObject(StringTable.Get(7516))));
         }
 
         //--------------------------------------------------------
@@ -110,7 +110,7 @@ namespace Callavia.Central.AppDesktop
             // logged.
             if (!Context.HaveNetConnection())
             {
-                MessageHelper.ShowError(this, global::A.ZB.A(6904));
+                MessageHelper.ShowError(this, StringTable.Get(6904));
             }
         }
         //--------------------------------------------------------
@@ -118,23 +118,23 @@ namespace Callavia.Central.AppDesktop
         //--------------------------------------------------------
         {
 
-            Logger.Log.Info(global::A.ZB.A(7060));
+            Logger.Log.Info(StringTable.Get(7060));
             try
             {
                 var updater = UpdaterHelper.CreateUpdaterClient(App.IdApplication);
-                Logger.Log.Info(global::A.ZB.A(7179) + updater.ProductVersion + global::A.ZB.A(2639));
+                Logger.Log.Info(StringTable.Get(7179) + updater.ProductVersion + StringTable.Get(2639));
 
 
                 if (updater.NeedUpdate)
                 {
                     if (MessageHelper.ShowConfirm(this, updater.UpdateMessage) == DialogResult.OK)
                     {
-                        Logger.Log.Info(global::A.ZB.A(7220));
+                        Logger.Log.Info(StringTable.Get(7220));
                         updater.Update(true, false);
                     }
                     else
                     {
-                        Logger.Log.Info(global::A.ZB.A(7277));
+                        Logger.Log.Info(StringTable.Get(7277));
                         // Declining a required update ends the process with exit code 0.
                         Environment.Exit(0);
                     }
@@ -144,7 +144,7 @@ namespace Callavia.Central.AppDesktop
             {
                 // Any failure while checking is only logged, so the app keeps running on its
                 // current version.
-                Logger.Log.Error(global::A.ZB.A(7374), ex);
+                Logger.Log.Error(StringTable.Get(7374), ex);
             }
         }
 
@@ -178,7 +178,7 @@ namespace Callavia.Central.AppDesktop
             this.panelControles.HorizontalScrollbarHighlightOnWheel = false;
             this.panelControles.HorizontalScrollbarSize = 10;
             this.panelControles.Location = new System.Drawing.Point(20, 63);
-            this.panelControles.Name = global::A.ZB.A(7475);
+            this.panelControles.Name = StringTable.Get(7475);
             this.panelControles.Size = new System.Drawing.Size(919, 535);
             this.panelControles.TabIndex = 17;
             this.panelControles.VerticalScrollbarBarColor = true;
@@ -192,9 +192,9 @@ namespace Callavia.Central.AppDesktop
             this.ClientSize = new System.Drawing.Size(962, 618);
             this.Controls.Add(this.panelControles);
             this.IsMdiContainer = true;
-            this.Font = new System.Drawing.Font(global::A.ZB.A(4643), 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.Name = global::A.ZB.A(7490);
-            this.Text = global::A.ZB.A(7499);
+            this.Font = new System.Drawing.Font(StringTable.Get(4643), 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.Name = StringTable.Get(7490);
+            this.Text = StringTable.Get(7499);
             this.Shown += new System.EventHandler(this.Form_Shown);
             this.ResumeLayout(false);
         }

@@ -8,6 +8,8 @@ using System.Linq;
 using System.Windows.Forms;
 namespace Callavia.Central.AppDesktop
 {
+    public delegate void AcceptLink(LinkForm form);
+
     //--------------------------------------------------------
     public class LinkForm : MetroProgressForm
     //--------------------------------------------------------
@@ -79,7 +81,7 @@ namespace Callavia.Central.AppDesktop
                 // The link is written only after all three checks pass.
                 Manager.AppDesktop.Vincular(actor, ActiveCompany.HlNumber, ActiveCompany.Company.Name);
 
-                var result = MessageHelper.ShowConfirm(Form.Get,global::A.ZB.A(7541), global::A.ZB.A(7580), MessageBoxIcon.Question);
+                var result = MessageHelper.ShowConfirm(Form.Get,StringTable.Get(7541), StringTable.Get(7580), MessageBoxIcon.Question);
 
                 if (result == DialogResult.OK)
                 {
@@ -94,7 +96,7 @@ namespace Callavia.Central.AppDesktop
             {
                 // Exceptions from any step are shown and logged, including the one LaunchClient
                 // rethrows. If the failure comes after Vincular, the link is already written.
-                this.ReportError(global::A.ZB.A(7734),ex);
+                this.ReportError(StringTable.Get(7734),ex);
             }
             finally
             {
@@ -116,7 +118,7 @@ namespace Callavia.Central.AppDesktop
 
             // The prompt names the company, the actor and the central. With no selected item this
             // line throws, and btnOk_Click reports it.
-            string text = global::A.ZB.A(7813) + ActiveCompany.Company.Name + global::A.ZB.A(7880) + actor.NombreActor + global::A.ZB.A(7909) + actor.NombreCentral + global::A.ZB.A(7918);
+            string text = StringTable.Get(7813) + ActiveCompany.Company.Name + StringTable.Get(7880) + actor.NombreActor + StringTable.Get(7909) + actor.NombreCentral + StringTable.Get(7918);
 
             if (MessageHelper.ShowConfirm(Form.Get,text) != DialogResult.OK)
             {
@@ -134,7 +136,7 @@ namespace Callavia.Central.AppDesktop
             // to open the client instead.
             if (empresaNroSucursal != actor.NroSucursal)
             {
-                string text = string.Format(global::A.ZB.A(7943), empresaNroSucursal, actor.NroSucursal) + global::A.ZB.A(8205);
+                string text = string.Format(StringTable.Get(7943), empresaNroSucursal, actor.NroSucursal) + StringTable.Get(8205);
 
                 if (MessageHelper.ShowConfirm(Form.Get,text) == DialogResult.OK)
                 {
@@ -152,17 +154,17 @@ namespace Callavia.Central.AppDesktop
             {
                 AxConnectionManager axConnectionManager = AxConnectionManager.Get(hlNumber);
 
-                string text = global::A.ZB.A(8437);
+                string text = StringTable.Get(8437);
                 string text2 = System.IO.Path.Combine(axConnectionManager.GetClientDirectory(), text);
 
-                Logger.Log.Debug(global::A.ZB.A(8464) + text2 + global::A.ZB.A(2639));
+                Logger.Log.Debug(StringTable.Get(8464) + text2 + StringTable.Get(2639));
 
                 // Started with the fixed argument ZB.A(8559). The process is not waited on.
-                System.Diagnostics.Process process =System.Diagnostics.Process.Start(text2, global::A.ZB.A(8559));
+                System.Diagnostics.Process process =System.Diagnostics.Process.Start(text2, StringTable.Get(8559));
             }
             catch (Exception ex)
             {
-                Logger.Log.Fatal(global::A.ZB.A(8584), ex);
+                Logger.Log.Fatal(StringTable.Get(8584), ex);
                 // Logged as fatal here, then rethrown for the caller to report.
                 throw ex;
             }
@@ -174,7 +176,7 @@ namespace Callavia.Central.AppDesktop
 
             ActorEstado actorEstado = Manager.AppDesktop.ActorVinculado(actor);
 
-            string text = global::A.ZB.A(8768) + actorEstado.Empresa + global::A.ZB.A(8932) + actorEstado.Servidor + global::A.ZB.A(8959) + actorEstado.Base + global::A.ZB.A(8978);
+            string text = StringTable.Get(8768) + actorEstado.Empresa + StringTable.Get(8932) + actorEstado.Servidor + StringTable.Get(8959) + actorEstado.Base + StringTable.Get(8978);
 
             // Only IdEstado 1 passes silently. Any other status needs the user to accept a warning
             // naming the company, server and database.
@@ -201,17 +203,17 @@ namespace Callavia.Central.AppDesktop
                 if (actores.Any())
                 {
                     this.cmbActores.DataSource = actores;
-                    this.cmbActores.ValueMember = global::A.ZB.A(9021);
-                    this.cmbActores.DisplayMember = global::A.ZB.A(9036);
+                    this.cmbActores.ValueMember = StringTable.Get(9021);
+                    this.cmbActores.DisplayMember = StringTable.Get(9036);
                 }
                 else
                 {
-                    MessageHelper.ShowError(Form.Get,global::A.ZB.A(9059));
+                    MessageHelper.ShowError(Form.Get,StringTable.Get(9059));
                 }
             }
             catch (Exception ex)
             {
-                ReportError(global::A.ZB.A(9297), ex);
+                ReportError(StringTable.Get(9297), ex);
             }
         }
         //--------------------------------------------------------
@@ -258,7 +260,7 @@ namespace Callavia.Central.AppDesktop
             this.cmbActores.FormattingEnabled = true;
             this.cmbActores.ItemHeight = 23;
             this.cmbActores.Location = new System.Drawing.Point(67, 136);
-            this.cmbActores.Name = global::A.ZB.A(9422);
+            this.cmbActores.Name = StringTable.Get(9422);
             this.cmbActores.Size = new System.Drawing.Size(374, 29);
             this.cmbActores.TabIndex = 0;
             this.cmbActores.UseSelectable = true;
@@ -267,10 +269,10 @@ namespace Callavia.Central.AppDesktop
             //
             this.btnOk.FontSize = MetroFramework.MetroButtonSize.Tall;
             this.btnOk.Location = new System.Drawing.Point(67, 187);
-            this.btnOk.Name = global::A.ZB.A(9443);
+            this.btnOk.Name = StringTable.Get(9443);
             this.btnOk.Size = new System.Drawing.Size(184, 39);
             this.btnOk.TabIndex = 1;
-            this.btnOk.Text = global::A.ZB.A(9462);
+            this.btnOk.Text = StringTable.Get(9462);
             this.btnOk.UseSelectable = true;
             this.btnOk.Click += new System.EventHandler(this.btnOk_Click);
             //
@@ -279,29 +281,29 @@ namespace Callavia.Central.AppDesktop
             this.lblActoresInfo.AutoSize = true;
             this.lblActoresInfo.FontSize = MetroFramework.MetroLabelSize.Tall;
             this.lblActoresInfo.Location = new System.Drawing.Point(113, 70);
-            this.lblActoresInfo.Name = global::A.ZB.A(9477);
+            this.lblActoresInfo.Name = StringTable.Get(9477);
             this.lblActoresInfo.Size = new System.Drawing.Size(278, 25);
             this.lblActoresInfo.TabIndex = 2;
-            this.lblActoresInfo.Text = global::A.ZB.A(9500);
+            this.lblActoresInfo.Text = StringTable.Get(9500);
             //
             // lblCompaniaInfo
             //
             this.lblCompaniaInfo.AutoSize = true;
             this.lblCompaniaInfo.FontSize = MetroFramework.MetroLabelSize.Tall;
             this.lblCompaniaInfo.Location = new System.Drawing.Point(145, 95);
-            this.lblCompaniaInfo.Name = global::A.ZB.A(4986);
+            this.lblCompaniaInfo.Name = StringTable.Get(4986);
             this.lblCompaniaInfo.Size = new System.Drawing.Size(205, 25);
             this.lblCompaniaInfo.TabIndex = 3;
-            this.lblCompaniaInfo.Text = global::A.ZB.A(9567);
+            this.lblCompaniaInfo.Text = StringTable.Get(9567);
             //
             // btnCancelar
             //
             this.btnCancelar.FontSize = MetroFramework.MetroButtonSize.Tall;
             this.btnCancelar.Location = new System.Drawing.Point(257, 187);
-            this.btnCancelar.Name = global::A.ZB.A(9618);
+            this.btnCancelar.Name = StringTable.Get(9618);
             this.btnCancelar.Size = new System.Drawing.Size(184, 39);
             this.btnCancelar.TabIndex = 4;
-            this.btnCancelar.Text = global::A.ZB.A(9637);
+            this.btnCancelar.Text = StringTable.Get(9637);
             this.btnCancelar.UseSelectable = true;
             this.btnCancelar.Click += new System.EventHandler(this.btnCancelar_Click);
             //
@@ -318,9 +320,9 @@ namespace Callavia.Central.AppDesktop
             this.Controls.Add(this.cmbActores);
             this.MaximizeBox = false;
             this.MinimizeBox = false;
-            this.Name = global::A.ZB.A(9654);
+            this.Name = StringTable.Get(9654);
             this.Resizable = false;
-            this.Text = global::A.ZB.A(9671);
+            this.Text = StringTable.Get(9671);
             this.Shown += new System.EventHandler(this.LinkForm_Shown);
             this.ResumeLayout(false);
             this.PerformLayout();

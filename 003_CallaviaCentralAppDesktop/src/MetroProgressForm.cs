@@ -22,7 +22,7 @@ namespace Callavia.Central.AppDesktop
         {
             // Every message gets the ZB.A(9724) prefix. Messages with an exception are logged as
             // errors after ErrorHelper.Convert.
-            message = global::A.ZB.A(9724) + message;
+            message = StringTable.Get(9724) + message;
             if (e == null)
             {
                 Logger.Log.Info(message);

@@ -3,6 +3,7 @@ using System.Collections;
 using System.IO;
 using System.Reflection;
 using System.Threading;
+using Callavia.Central.AppDesktop;
 namespace A
 {
     //--------------------------------------------------------
@@ -50,7 +51,7 @@ namespace A
                 {
                     // Pairs whose resource name starts with the ZB.A(13347) prefix are written as
                     // files next to the executing assembly. They are not resolved in memory.
-                    if (array3[j + 1].StartsWith(ZB.A(13347)))
+                    if (array3[j + 1].StartsWith(StringTable.Get(13347)))
                     {
                         try
                         {
@@ -67,7 +68,7 @@ namespace A
                                 if (text3 == array3[j + 1])
                                 {
                                     Stream manifestResourceStream = executingAssembly.GetManifestResourceStream(text3);
-                                    byte[] array4 = YB.A(97, manifestResourceStream);
+                                    byte[] array4 = ResourceDecoder.Read(97, manifestResourceStream);
                                     FileStream fileStream = new FileStream(text2, FileMode.Create, FileAccess.Write);
                                     try
                                     {
@@ -158,21 +159,21 @@ namespace A
                     if (text3 == text)
                     {
                         System.IO.Stream manifestResourceStream = executingAssembly.GetManifestResourceStream(text3);
-                        byte[] array = YB.A(97, manifestResourceStream);
+                        byte[] array = ResourceDecoder.Read(97, manifestResourceStream);
                         byte[] array2 = null;
                         try
                         {
                             // A companion resource with the ZB.A(13350) suffix, when present,
                             // becomes the second argument to Assembly.Load. If it is missing or
                             // unreadable, array2 stays null.
-                            text += ZB.A(13350);
+                            text += StringTable.Get(13350);
                             string[] manifestResourceNames2 = executingAssembly.GetManifestResourceNames();
                             foreach (string text4 in manifestResourceNames2)
                             {
                                 if (text4 == text)
                                 {
                                     Stream manifestResourceStream2 = executingAssembly.GetManifestResourceStream(text4);
-                                    array2 = YB.A(97, manifestResourceStream2);
+                                    array2 = ResourceDecoder.Read(97, manifestResourceStream2);
                                 }
                             }
                         }
@@ -216,10 +217,10 @@ namespace A
                             string text5 = GetSimpleName(name);
                             // The folder is the resource name with the suffix already appended
                             // above. The file name is the simple assembly name.
-                            string text6 = WriteTempFile(array, text, text5, ZB.A(13353));
+                            string text6 = WriteTempFile(array, text, text5, StringTable.Get(13353));
                             if (array2 != null)
                             {
-                                string text7 = WriteTempFile(array, text, text5, ZB.A(13362));
+                                string text7 = WriteTempFile(array, text, text5, StringTable.Get(13362));
                             }
                             assembly = Assembly.LoadFile(text6);
                         }

@@ -1,4 +1,5 @@
 using System;
+using Callavia.Central.AppDesktop;
 namespace A
 {
     //--------------------------------------------------------
@@ -34,7 +35,7 @@ namespace A
                 System.IO.Stream manifestResourceStream = executingAssembly.GetManifestResourceStream(text);
                 // The resource bytes go through YB.A before Assembly.Load(byte[]), so the result
                 // has no file location.
-                byte[] buffer = YB.A(97, manifestResourceStream);
+                byte[] buffer = ResourceDecoder.Read(97, manifestResourceStream);
                 System.Reflection.Assembly assembly = System.Reflection.Assembly.Load(buffer);
                 return assembly;
             }

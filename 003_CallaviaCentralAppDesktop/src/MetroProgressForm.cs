@@ -36,10 +36,11 @@ namespace Callavia.Central.AppDesktop
         public virtual void StartProcess(System.Windows.Forms.Form activeForm)
         //--------------------------------------------------------
         {
-            // The progress form is shown as an MDI child of the form passed in.
+            // The progress form is shown above the form passed in. It was set as an MDI child of
+            // it, which throws: LinkForm and DebugForm, the only callers, are not MDI containers.
             pForm = new ProgressForm
             {
-                MdiParent = activeForm
+                Owner = activeForm
             };
             pForm.Show();
         }

@@ -92,7 +92,8 @@ namespace CentralServer
                     return APIResponse.OK(true, "");
                 case "update":
                     var version = (string)datos["Versiones"]?[(string)pedido["IdGuid"]];
-                    var nueva = version != null && new Version(version) > new Version((string)pedido["VersionClient"]);
+                    // The SDK's product version carries "+<commit>" after the number.
+                    var nueva = version != null && new Version(version) > new Version(((string)pedido["VersionClient"]).Split('+')[0]);
                     return APIResponse.OK(new InfoUpdateResponse
                     {
                         NeedToUpdate = nueva,

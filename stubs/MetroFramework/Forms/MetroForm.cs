@@ -19,5 +19,19 @@ namespace MetroFramework.Forms
         /// Se guarda; el formulario se mueve igual.
         /// </summary>
         public bool Movable { get; set; } = true;
+
+        /// <summary>
+        /// Mono vuelve a habilitar los formularios que deshabilitó ShowDialog solo al cerrar el
+        /// diálogo: uno modal que se oculta sin cerrarse (FilterForm) dejaría deshabilitado a su
+        /// dueño, que en .NET vuelve a quedar habilitado.
+        /// </summary>
+        protected override void OnVisibleChanged(System.EventArgs e)
+        {
+            if (!Visible && Modal && Owner != null)
+            {
+                Owner.Enabled = true;
+            }
+            base.OnVisibleChanged(e);
+        }
     }
 }

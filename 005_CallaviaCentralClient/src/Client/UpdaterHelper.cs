@@ -1,5 +1,4 @@
 using System;
-using System.Diagnostics;
 using System.Reflection;
 using UpdateClient;
 
@@ -13,7 +12,7 @@ namespace Callavia.Central.Client
         public static UpdaterApi CreateUpdaterClient(Guid id)
         {
             var assembly = Assembly.GetEntryAssembly() ?? typeof(UpdaterHelper).Assembly;
-            return new UpdaterApi(CentralApi.Url + "update", id, FileVersionInfo.GetVersionInfo(assembly.Location).ProductVersion);
+            return new UpdaterApi(CentralApi.Url + "update", id, assembly.GetName().Version.ToString());
         }
     }
 }

@@ -46,7 +46,7 @@ namespace Callavia.Central.WinService
             if (args.Name.StartsWith(str))
             {
                 Stream manifestResourceStream = executingAssembly.GetManifestResourceStream(str);
-                byte[] buffer = global::A.TB.A(0x61L, manifestResourceStream);
+                byte[] buffer = EmbeddedRuntime.ResourceDecoder.Decode(0x61L, manifestResourceStream);
                 return Assembly.Load(buffer);
             }
             return null;

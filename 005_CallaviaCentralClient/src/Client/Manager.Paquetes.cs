@@ -114,7 +114,8 @@ namespace Callavia.Central.Client
                 Notify($"No existe la consola {consola}");
                 return;
             }
-            using (var proceso = Process.Start(new ProcessStartInfo(consola) { WorkingDirectory = serverDirectory, UseShellExecute = false }))
+            // Ruta completa: con un directorio relativo, mono busca el programa desde WorkingDirectory.
+            using (var proceso = Process.Start(new ProcessStartInfo(Path.GetFullPath(consola)) { WorkingDirectory = serverDirectory, UseShellExecute = false }))
             {
                 proceso.WaitForExit();
                 Notify($"Consola {consola} terminada con código {proceso.ExitCode}");

@@ -16,8 +16,19 @@ namespace Callavia.Central.Console
             foreach (var archivo in Directory.Exists("XML_In") ? Directory.GetFiles("XML_In") : new string[0])
             {
                 var destino = Path.Combine("XML", Path.GetFileName(archivo));
+                // Las consolas de varias empresas del mismo servidor corren a la vez: el archivo se
+                // toma primero con un renombre (atómico) fuera de XML_In; si otra ya lo tomó, se sigue.
+                var tomado = Path.GetFileName(archivo) + "." + System.Diagnostics.Process.GetCurrentProcess().Id;
+                try
+                {
+                    File.Move(archivo, tomado);
+                }
+                catch (IOException)
+                {
+                    continue;
+                }
                 File.Delete(destino);
-                File.Move(archivo, destino);
+                File.Move(tomado, destino);
                 File.AppendAllText(log, $"{DateTime.Now:yyyy-MM-dd HH:mm:ss} {Path.GetFullPath(destino)} procesado{Environment.NewLine}");
             }
             return 0;

@@ -92,8 +92,7 @@ namespace CentralServer
                     return APIResponse.OK(true, "");
                 case "update":
                     var version = (string)datos["Versiones"]?[(string)pedido["IdGuid"]];
-                    // The SDK's product version carries "+<commit>" after the number.
-                    var nueva = version != null && new Version(version) > new Version(((string)pedido["VersionClient"]).Split('+')[0]);
+                    var nueva = version != null && new Version(version) > new Version((string)pedido["VersionClient"]);
                     return APIResponse.OK(new InfoUpdateResponse
                     {
                         NeedToUpdate = nueva,

@@ -37,15 +37,14 @@ namespace Callavia.Tests.Client
 
             var listener = new TcpListener(IPAddress.Loopback, 0);
             listener.Start();
-            Puerto = ((IPEndPoint)listener.LocalEndpoint).Port;
+            var puerto = ((IPEndPoint)listener.LocalEndpoint).Port;
             listener.Stop();
-            central = IniciarCentral();
-            Configurar("CentralUrl", $"http://127.0.0.1:{Puerto}/api/");
+            central = IniciarCentral(puerto);
+            Configurar("CentralUrl", $"http://127.0.0.1:{puerto}/api/");
             Manager.Default.AppConfig.Reload();
         }
 
         public string Directorio { get; }
-        public int Puerto { get; }
         public static string Bin => AppDomain.CurrentDomain.BaseDirectory;
         public static string Raiz => Path.GetFullPath(Path.Combine(Bin, "..", "..", "..", "..", ".."));
         public string ServerDirectory => Path.Combine(Directorio, "Tango", "Server");
@@ -93,9 +92,9 @@ namespace Callavia.Tests.Client
             Directory.Delete(Directorio, true);
         }
 
-        private Process IniciarCentral()
+        private static Process IniciarCentral(int puerto)
         {
-            var proceso = Process.Start(new ProcessStartInfo("mono", $"\"{Path.Combine(Bin, "CentralServer.exe")}\" {Puerto} actores.json")
+            var proceso = Process.Start(new ProcessStartInfo("mono", $"\"{Path.Combine(Bin, "CentralServer.exe")}\" {puerto} actores.json")
             {
                 UseShellExecute = false,
                 RedirectStandardOutput = true

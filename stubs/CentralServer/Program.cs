@@ -78,7 +78,8 @@ namespace CentralServer
                         return APIResponse.Error($"El actor {clave} no está vinculado");
                     }
                     var accion = (bool)vinculo["Confirmado"] ? AccionActor((string)Actor(clave)["Accion"]) : 1;
-                    return APIResponse.OK(new { AccionActor = accion, Transfiere = true }, "");
+                    // Un actor transfiere salvo que el archivo de actores diga "Transfiere": false.
+                    return APIResponse.OK(new { AccionActor = accion, Transfiere = (bool?)Actor(clave)["Transfiere"] ?? true }, "");
                 case "actualizar":
                     Vinculo(clave)["Confirmado"] = true;
                     return APIResponse.OK(true, "");
@@ -112,7 +113,8 @@ namespace CentralServer
                     var bajados = paquetes.Where(x => (int)x["IdCentral"] == (int)pedido["IdCentral"] && (int)x["NroSucursal"] != nroSucursal
                         && !((JArray)x["Entregado"]).Any(s => (int)s == nroSucursal)).Take((int)pedido["Maximo"]).ToList();
                     bajados.ForEach(x => ((JArray)x["Entregado"]).Add(nroSucursal));
-                    return APIResponse.OK(bajados.Select(x => new { IdPaquete = (int)x["IdPaquete"], IdCentral = (int)x["IdCentral"], NroSucursal = (int)x["NroSucursal"], Name = (string)x["Name"], Contenido = (string)x["Contenido"] }).ToList(), "");
+                    return APIResponse.OK(bajados.Select(x => new { IdPaquete = (int)x["IdPaquete"], IdCentral = (int)x["IdCentral"], NroSucursal = (int)x["NroSucursal"], Name = (string)x["Name"], Contenido = (string)x["Contenido"],
+                        TipoTarea = (string)x["TipoTarea"], Operacion = (string)x["Operacion"], PedidoPaquete = (string)x["PedidoPaquete"] }).ToList(), "");
                 default:
                     return APIResponse.Error($"Método desconocido: {metodo}");
             }

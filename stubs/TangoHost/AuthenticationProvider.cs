@@ -127,12 +127,12 @@ namespace TangoHost
                     Ejecutar(connection, "INSERT INTO PARAMETRO (NroSucursal) VALUES (@valor)", (int)empresa.Attribute("nroSucursal"));
                     if (empresa.Elements("ude").Any())
                     {
-                        Ejecutar(connection, "CREATE TABLE TnUde (Id INTEGER PRIMARY KEY AUTOINCREMENT, DataInput TEXT, Operacion TEXT, PedidoPaquete TEXT, Resultado TEXT)");
+                        Ejecutar(connection, "CREATE TABLE TnUde (Id INTEGER PRIMARY KEY AUTOINCREMENT, DataInput TEXT, Operacion TEXT, PedidoPaquete TEXT, Resultado TEXT, TipoTarea TEXT)");
                     }
                     foreach (var ude in empresa.Elements("ude"))
                     {
-                        Ejecutar(connection, "INSERT INTO TnUde (DataInput, Operacion, PedidoPaquete) VALUES (@valor, @operacion, @pedido)",
-                            ude.Value.Trim(), (string)ude.Attribute("operacion"), (string)ude.Attribute("pedido"));
+                        Ejecutar(connection, "INSERT INTO TnUde (DataInput, Operacion, PedidoPaquete, TipoTarea) VALUES (@valor, @operacion, @pedido, @tipo)",
+                            ude.Value.Trim(), (string)ude.Attribute("operacion"), (string)ude.Attribute("pedido"), (string)ude.Attribute("tipoTarea"));
                     }
                 }
             }
@@ -143,7 +143,7 @@ namespace TangoHost
         {
             using (var command = new SqliteCommand(sql, connection))
             {
-                var nombres = new[] { "@valor", "@operacion", "@pedido" };
+                var nombres = new[] { "@valor", "@operacion", "@pedido", "@tipo" };
                 for (int i = 0; i < valores.Length; i++)
                 {
                     command.Parameters.AddWithValue(nombres[i], valores[i]);

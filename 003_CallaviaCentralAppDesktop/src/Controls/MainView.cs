@@ -50,7 +50,7 @@ namespace Callavia.Central.AppDesktop.Controls
             {
                 lblTitle.Text = ActiveCompany.Company.Name;
                 var rows = Manager.AppDesktop.AppConfig.GetItemsByKeyEmpresa(ActiveCompany.HlNumber, ActiveCompany.Company.Id)
-                    .Select(x => new RowEmpresa(x, true)).ToList();
+                    .Select(x => new RowEmpresa(x, true) { Id = x.IdEmpresa, Name = x.NombreEmpresa }).ToList();
                 dgvVinculos.DataSource = rows;
                 // Unlinking and debugging need a link; DebugForm cannot be built without one.
                 btnDesvincular.Enabled = btnDebug.Enabled = rows.Any();

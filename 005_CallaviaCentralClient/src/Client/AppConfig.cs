@@ -65,13 +65,16 @@ namespace Callavia.Central.Client
         }
 
         /// <summary>
-        /// Agrega el vínculo sobre lo que está guardado, para no pisar cambios del otro programa.
+        /// Agrega el vínculo sobre lo que está guardado, para no pisar cambios del otro programa; un
+        /// vínculo de la misma empresa con el mismo actor reemplaza al que ya estaba.
         /// </summary>
         internal void Agregar(EmpresaInfo empresaInfo)
         {
             lock (bloqueo)
             {
                 Reload();
+                Empresas.RemoveAll(x => x.LlaveSucursal == empresaInfo.LlaveSucursal && x.IdEmpresa == empresaInfo.IdEmpresa
+                    && x.IdCentral == empresaInfo.IdCentral && x.NroSucursal == empresaInfo.NroSucursal);
                 Empresas.Add(empresaInfo);
                 SaveChanges();
             }

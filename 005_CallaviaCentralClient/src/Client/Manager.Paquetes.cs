@@ -68,7 +68,10 @@ namespace Callavia.Central.Client
                 IdCentral = Vinculo.IdCentral,
                 NroSucursal = Vinculo.NroSucursal,
                 Name = paquete.Name,
-                Contenido = Empresa.TnPaquete.Leer(paquete.Id, "DataInput")
+                Contenido = Empresa.TnPaquete.Leer(paquete.Id, "DataInput"),
+                TipoTarea = Empresa.TnPaquete.Leer(paquete.Id, "TipoTarea"),
+                Operacion = Empresa.TnPaquete.Leer(paquete.Id, "Operacion"),
+                PedidoPaquete = Empresa.TnPaquete.Leer(paquete.Id, "PedidoPaquete")
             });
             Empresa.TnPaquete.CambiarEstado(paquete.Id, StatusCodeEnum.Sent, $"Subido a la central como {recibo.IdPaquete}", AxJson.Serialize(recibo));
             Notify($"Paquete {paquete.Name} subido a la central ({recibo.IdPaquete})");
@@ -93,7 +96,7 @@ namespace Callavia.Central.Client
                 var contenido = paquete.Contenido;
                 paquete.Contenido = null;
                 Empresa.TnPaquete.Insertar(paquete.Name, StatusCodeEnum.Received, paquete.NroSucursal, TablaTnPaquete.AccionRecepcion,
-                    "Recibido", null, null, contenido, AxJson.Serialize(paquete));
+                    paquete.TipoTarea, paquete.Operacion, paquete.PedidoPaquete, contenido, AxJson.Serialize(paquete));
                 Notify($"Paquete {paquete.Name} recibido de la sucursal {paquete.NroSucursal}");
             }
             if (paquetes.Any())

@@ -50,6 +50,8 @@ namespace Callavia.Tests.Client
             var actor = new BaseActor { IdCentral = 10, NroSucursal = 1 };
             Assert.Equal(1, Manager.AppDesktop.ActorVinculado(actor).IdEstado);
 
+            // Vincular otra vez el mismo actor reemplaza el vínculo (Vincular pide uno solo).
+            Entorno.Vincular(1, 1);
             var vinculo = Entorno.Vincular(1, 1);
 
             Assert.Equal("EMPRESA_NORTE", vinculo.NombreEmpresa);
@@ -117,6 +119,7 @@ namespace Callavia.Tests.Client
             var paquete = manager.Empresa.TnPaquete.GetRowsForDebug(1).Rows[0];
             Assert.Equal((byte)StatusCodeEnum.Received, paquete["StatusCode"]);
             Assert.Equal(1, paquete["NroSucursal"]);
+            Assert.Equal(new object[] { "Pedido", "Alta", "PED-0001" }, new[] { paquete["TipoTarea"], paquete["Operacion"], paquete["PedidoPaquete"] });
             Assert.Same(sur, recibida);
             var archivo = (string)paquete["Name"];
             Assert.Contains("PED-0001", File.ReadAllText(Path.Combine(xmlParams.XmlInPath, archivo)));

@@ -96,8 +96,11 @@ namespace Callavia.Tests.Client
             var udes = empresa.TnUde.GetUdesForDebug();
             Assert.Equal(typeof(int), udes.Columns["Id"].DataType);
             Assert.All(udes.AsEnumerable(), x => Assert.StartsWith("Paquete ", (string)x["Resultado"]));
+            Assert.Equal(new[] { "Pedido", "Pedido", "Anulacion" }, udes.AsEnumerable().Select(x => (string)x["TipoTarea"]));
+            // Todos los paquetes, aunque sean más que la página pedida.
             var paquetes = empresa.TnPaquete.GetRowsForDebug(2);
-            Assert.Equal(new[] { 3, 2 }, paquetes.AsEnumerable().Select(x => (int)x["Id"]));
+            Assert.Equal(new[] { 3, 2, 1 }, paquetes.AsEnumerable().Select(x => (int)x["Id"]));
+            Assert.Equal("Anulacion", paquetes.Rows[0]["TipoTarea"]);
             Assert.Equal((byte)StatusCodeEnum.Pending, (byte)paquetes.Rows[0]["StatusCode"]);
             Assert.Equal("PED-0003", paquetes.Rows[0]["PedidoPaquete"]);
             Assert.Equal(1, (int)paquetes.Rows[0]["NroSucursal"]);

@@ -29,7 +29,6 @@ namespace Callavia.Tests.Desktop
 
         public void Dispose()
         {
-            Entorno.Configurar("MaxGridPageRows", "2");
             ActiveCompany.SetHlNumber(null);
             ActiveCompany.SetCompany(null);
             entorno.Dispose();
@@ -101,15 +100,15 @@ namespace Callavia.Tests.Desktop
             {
                 vista.ReloadData();
                 var fila = Assert.Single((IEnumerable<RowEmpresa>)Campo<DataGridView>(vista, "dgvVinculos").DataSource);
-                Assert.Equal(new object[] { 10, 1, "SUCURSAL_NORTE", "empresa_norte" },
-                    new object[] { fila.IdCentral, fila.NroSucursal, fila.SucursalSeltemex, fila.DbName });
+                Assert.Equal(new object[] { 1, "EMPRESA_NORTE", 10, 1, "SUCURSAL_NORTE", "empresa_norte" },
+                    new object[] { fila.Id, fila.Name, fila.IdCentral, fila.NroSucursal, fila.SucursalSeltemex, fila.DbName });
             }
         }
 
         /// <summary>
         /// Empresa 1 vinculada con cuatro paquetes: los de sus tres UDE (Alta PED-0001, ya
         /// subido; Alta PED-0002; Baja PED-0003) y uno importado. La ventana pagina de a 2 (el
-        /// App.config de las pruebas) y después lee hasta 10.
+        /// App.config de las pruebas).
         /// </summary>
         private DebugForm AbrirDebug()
         {
@@ -121,9 +120,7 @@ namespace Callavia.Tests.Desktop
             Manager.AppDesktop.UploadFileForDebug(new TnPaquete { Id = ids[0], Name = "subido.xml" });
             File.WriteAllText("importado.xml", "<pedido />");
             Manager.AppDesktop.ImportFileToDebug(Path.GetFullPath("importado.xml"), xmlParams);
-            var form = new DebugForm();
-            Entorno.Configurar("MaxGridPageRows", "10");
-            return form;
+            return new DebugForm();
         }
 
         [Fact]

@@ -153,6 +153,18 @@ namespace Callavia.Tests.Service
         }
 
         [Fact]
+        public void UnActorQueNoTransfiereDejaLaEmpresaDeshabilitada()
+        {
+            Reiniciar(ActoresConAcciones.Replace("\"Accion\": \"ForzarDesvincular\"", "\"Transfiere\": false"));
+            Entorno.Vincular(1, 1);
+            Iniciar().ProcesarEmpresas();
+
+            Assert.Empty(Manager.Default.AppConfig.Links(false));
+            Assert.Empty(Estados(1));
+            Assert.Equal(Manager.EstadoSinTransferencia, Vinculo(1).Estado);
+        }
+
+        [Fact]
         public void SoloTransfiereNoGeneraPaquetes()
         {
             DosPasadas(3);

@@ -36,7 +36,7 @@ namespace Callavia.Central.Client
         public void ChequearEstructura()
         {
             Ejecutar("CREATE TABLE IF NOT EXISTS TnUde (Id INTEGER PRIMARY KEY AUTOINCREMENT, DataInput TEXT, " +
-                "Operacion TEXT, PedidoPaquete TEXT, Resultado TEXT)");
+                "Operacion TEXT, PedidoPaquete TEXT, Resultado TEXT, TipoTarea TEXT)");
             Ejecutar("CREATE TABLE IF NOT EXISTS TnPaquete (Id INTEGER PRIMARY KEY AUTOINCREMENT, Name TEXT NOT NULL, " +
                 "StatusCode TINYINT NOT NULL, DescEstado TEXT, NroSucursal INTEGER, Accion TINYINT, TipoTarea TEXT, " +
                 "Operacion TEXT, PedidoPaquete TEXT, Resultado TEXT, DataInput TEXT, DataOutput TEXT, DataReceived TEXT)");
@@ -55,14 +55,14 @@ namespace Callavia.Central.Client
         /// </summary>
         public int GenerateDataForUde(int idUde, TangoXmlParams xmlParams)
         {
-            var ude = Consultar("SELECT DataInput, Operacion, PedidoPaquete FROM TnUde WHERE Id = @id", new DataTable(), ("@id", idUde));
+            var ude = Consultar("SELECT DataInput, Operacion, PedidoPaquete, TipoTarea FROM TnUde WHERE Id = @id", new DataTable(), ("@id", idUde));
             if (ude.Rows.Count == 0)
             {
                 throw new Exception($"No existe la UDE {idUde}");
             }
             var fila = ude.Rows[0];
             int idPaquete = TnPaquete.Insertar($"UDE_{xmlParams.HlNumber}_{Guid.NewGuid():N}.xml", StatusCodeEnum.Pending,
-                GetEmpresaNroSucursal(), TablaTnPaquete.AccionEnvio, "UDE", fila["Operacion"] as string,
+                GetEmpresaNroSucursal(), TablaTnPaquete.AccionEnvio, fila["TipoTarea"] as string, fila["Operacion"] as string,
                 fila["PedidoPaquete"] as string, fila["DataInput"] as string, null);
             Ejecutar("UPDATE TnUde SET Resultado = @resultado WHERE Id = @id", ("@resultado", $"Paquete {idPaquete} generado"), ("@id", idUde));
             return idPaquete;

@@ -26,9 +26,10 @@ namespace Callavia.Central.Client
         }
 
         /// <summary>
-        /// Los últimos maximo paquetes, los más nuevos primero.
+        /// Todos los paquetes, los más nuevos primero; la pantalla de debug los pagina de a
+        /// filasPorPagina.
         /// </summary>
-        public DataTable GetRowsForDebug(int maximo)
+        public DataTable GetRowsForDebug(int filasPorPagina)
         {
             var tabla = new DataTable("TnPaquete");
             tabla.Columns.Add("Id", typeof(int));
@@ -44,7 +45,7 @@ namespace Callavia.Central.Client
             tabla.Columns.Add("DataInput", typeof(string));
             tabla.Columns.Add("DataOutput", typeof(string));
             tabla.Columns.Add("DataReceived", typeof(string));
-            return empresa.Consultar("SELECT * FROM TnPaquete ORDER BY Id DESC LIMIT @maximo", tabla, ("@maximo", maximo));
+            return empresa.Consultar("SELECT * FROM TnPaquete ORDER BY Id DESC", tabla);
         }
 
         public void WriteInputDataToFile(int id, string path)

@@ -24,11 +24,11 @@ namespace Callavia.Central.Client
             tabla.Columns.Add("Operacion", typeof(string));
             tabla.Columns.Add("PedidoPaquete", typeof(string));
             tabla.Columns.Add("Resultado", typeof(string));
-            // La pantalla de debug busca las UDE por estas dos: el tipo de tarea que reciben sus
-            // paquetes y el pedido que llevan.
+            // La pantalla de debug busca las UDE por estas dos: su tipo de tarea, que reciben sus
+            // paquetes, y el pedido que llevan.
             tabla.Columns.Add("TipoTarea", typeof(string));
             tabla.Columns.Add("Nombre", typeof(string));
-            return empresa.Consultar("SELECT Id, DataInput, Operacion, PedidoPaquete, Resultado, 'UDE' AS TipoTarea, " +
+            return empresa.Consultar("SELECT Id, DataInput, Operacion, PedidoPaquete, Resultado, TipoTarea, " +
                 "PedidoPaquete AS Nombre FROM TnUde ORDER BY Id", tabla);
         }
 

@@ -67,7 +67,7 @@ namespace Callavia.Tests.Platform
             Assert.IsType<StringBuilder>(TypeExtension.CreateInstance("System.Text.StringBuilder"));
         }
 
-        // GAPS §5: the message of an unknown type had no {0} for its name.
+        // Mended slip: the message of an unknown type had no {0} for its name.
         [Fact]
         public void TypeExtensionUnknownTypeNamesItInTheMessage()
         {
@@ -76,7 +76,7 @@ namespace Callavia.Tests.Platform
             Assert.Contains("No.Existe", e.Message);
         }
 
-        // GAPS §5: the dot before the top-level domain matched any character.
+        // Mended slip: the dot before the top-level domain matched any character.
         [Theory]
         [InlineData("ana@correo.com", true)]
         [InlineData("ana@correoxcom", false)]
@@ -85,7 +85,7 @@ namespace Callavia.Tests.Platform
             Assert.Equal(expected, RegExHelper.IsValidMail(mail));
         }
 
-        // GAPS §5: "SI" was compared with the object value by reference, so a text read at run
+        // Mended slip: "SI" was compared with the object value by reference, so a text read at run
         // time was never equal. The constructor needs COM, so the session is built without it.
         [Fact]
         public void AstorSessionReadsSiFlagsFromTheRecordset()

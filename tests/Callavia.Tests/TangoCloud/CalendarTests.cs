@@ -13,7 +13,7 @@ namespace Callavia.Tests.TangoCloud
         [InlineData(CalendarFilterType.SamePeriodMonthPreviousMonth, "2024-03-31", "2024-02-01", "2024-02-29")]
         [InlineData(CalendarFilterType.SameDayPreviousYear, "2024-02-29", "2023-02-28", "2023-02-28")]
         [InlineData(CalendarFilterType.Last3Years, "2024-05-15", "2022-01-01", "2024-12-31")]
-        // GAPS §5: Last7Days and Last30Days had no case and gave 0001-01-01.
+        // Mended slip: Last7Days and Last30Days had no case and gave 0001-01-01.
         [InlineData(CalendarFilterType.Last7Days, "2024-05-15", "2024-05-09", "2024-05-15")]
         [InlineData(CalendarFilterType.Last30Days, "2024-03-01", "2024-02-01", "2024-03-01")]
         public void FilterGivesWholeDaysOfTheRange(CalendarFilterType type, string today, string from, string to)
@@ -24,7 +24,7 @@ namespace Callavia.Tests.TangoCloud
             Assert.Equal(DateTime.Parse(to).AddDays(1).AddSeconds(-1), filter.To);
         }
 
-        // GAPS §5: without a slot for Custom every label from 1 up was the next one's and the
+        // Mended slip: without a slot for Custom every label from 1 up was the next one's and the
         // last two values threw.
         [Theory]
         [InlineData(CalendarFilterType.Custom, "Configurar rango de fechas")]

@@ -57,7 +57,7 @@ namespace Callavia.Tests.TangoCloud
             Assert.Throws<ArgumentException>(() => LegacyJson.Deserialize<TenantState>("{no es json"));
         }
 
-        // GAPS §5: TenantAlreadyExistsException said "ya no existe".
+        // Mended slip: TenantAlreadyExistsException said "ya no existe".
         [Fact]
         public void ErrorCodeExceptionsCarryTheirCodeAndText()
         {

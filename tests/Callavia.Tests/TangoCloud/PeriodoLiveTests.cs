@@ -19,7 +19,7 @@ namespace Callavia.Tests.TangoCloud
             Assert.Equal(DateTime.Parse(end), periodo.EndPeriod(date));
         }
 
-        // GAPS §5: EndPeriod reported the failure as the initial period.
+        // Mended slip: EndPeriod reported the failure as the initial period.
         [Fact]
         public void OtherPeriodsAreRejected()
         {

@@ -59,12 +59,14 @@ namespace Callavia.Central.Client
         }
 
         /// <summary>
-        /// Confirma el vínculo en la central y guarda su estado.
+        /// Confirma el vínculo en la central y guarda su estado; si el actor no transfiere, la
+        /// empresa queda deshabilitada en AppConfig.
         /// </summary>
         public void Actualizar(EstadoActorResponse estado)
         {
             CentralApi.Enviar<bool>("actualizar", new { Vinculo.IdCentral, Vinculo.NroSucursal });
             Vinculo.Estado = estado.Transfiere ? EstadoVinculada : EstadoSinTransferencia;
+            Vinculo.Habilitada = estado.Transfiere;
             AppConfig.SaveChanges();
             Notify($"Vínculo confirmado: {Vinculo.GetBasicInfo()}");
         }

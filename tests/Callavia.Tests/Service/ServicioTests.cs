@@ -159,9 +159,9 @@ namespace Callavia.Tests.Service
             Entorno.Vincular(1, 1);
             Iniciar().ProcesarEmpresas();
 
-            Assert.Empty(Manager.Default.AppConfig.Links(false));
             Assert.Empty(Estados(1));
             Assert.Equal(Manager.EstadoSinTransferencia, Vinculo(1).Estado);
+            Assert.False(Vinculo(1).Habilitada);
         }
 
         [Fact]

@@ -1,3 +1,6 @@
+using System;
+using System.Globalization;
+
 namespace Quaberio.Platform.LookUp
 {
     public class FilterField : IFilterField
@@ -31,7 +34,8 @@ namespace Quaberio.Platform.LookUp
         /// <summary>
         /// Builds a "field condition value" fragment with a trailing space, or null when Value is
         /// null. Strings are quoted and single quotes are doubled, so O'Neil becomes 'O''Neil'.
-        /// Other values use their default ToString.
+        /// Dates are quoted as yyyy-MM-ddTHH:mm:ss and other values are written in the invariant
+        /// culture, so 1,5 under a comma culture still becomes 1.5.
         /// </summary>
         public object Filter
         {
@@ -41,8 +45,10 @@ namespace Quaberio.Platform.LookUp
                     return null;
                 else if (Value is string)
                     return string.Format("{0} {1} '{2}' ", this.FieldName, this.Condition, ((string)Value).Replace("'", "''"));
+                else if (Value is DateTime)
+                    return string.Format(CultureInfo.InvariantCulture, "{0} {1} '{2:yyyy-MM-ddTHH:mm:ss}' ", this.FieldName, this.Condition, Value);
                 else
-                    return string.Format("{0} {1} {2} ", this.FieldName, this.Condition, Value);
+                    return string.Format(CultureInfo.InvariantCulture, "{0} {1} {2} ", this.FieldName, this.Condition, Value);
             }
         }
     }

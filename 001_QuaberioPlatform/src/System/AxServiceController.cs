@@ -13,7 +13,7 @@ namespace Quaberio.Platform.System
         /// <summary>
         /// Gets o sets el ServiceController.
         /// </summary>
-        protected static ServiceController serviceController { get; set; }
+        protected ServiceController serviceController { get; set; }
 
         /// <summary>
         /// Inicializa un nueva instancia de la clase <see cref="AxServiceController"/> asociandolo a un servicio en esta máquina.
@@ -21,8 +21,6 @@ namespace Quaberio.Platform.System
         /// <param name="serviceName">Nombre del servicio al que se le asociará el objeto.</param>
         public AxServiceController (string serviceName)
         {
-            // serviceController is static, so every new instance replaces the controller that all
-            // existing instances use.
             serviceController = new ServiceController(serviceName);
         }
 
@@ -161,7 +159,6 @@ namespace Quaberio.Platform.System
         /// </summary>
         public void Dispose()
         {
-            // Disposes the shared static controller, which every other instance also uses.
             serviceController.Dispose();
         }
 
@@ -177,7 +174,8 @@ namespace Quaberio.Platform.System
 
             // Fire and forget: no wait and no exit code check, so failures of net.exe are not
             // reported here.
-            new Process() { StartInfo= StartInfo}.Start();
+            using (Process process = new Process() { StartInfo = StartInfo })
+                process.Start();
         }
 
         /// <summary>Inicia un servicio</summary>

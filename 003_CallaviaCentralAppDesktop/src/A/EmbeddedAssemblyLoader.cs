@@ -67,21 +67,30 @@ namespace A
                             {
                                 if (text3 == array3[j + 1])
                                 {
-                                    Stream manifestResourceStream = executingAssembly.GetManifestResourceStream(text3);
-                                    byte[] array4 = ResourceDecoder.Read(97, manifestResourceStream);
-                                    FileStream fileStream = new FileStream(text2, FileMode.Create, FileAccess.Write);
-                                    try
+                                    using (Stream manifestResourceStream = executingAssembly.GetManifestResourceStream(text3))
                                     {
-                                        fileStream.Write(array4, 0, array4.Length);
-                                    }
-                                    finally
-                                    {
-                                        if (fileStream != null)
+                                        byte[] array4 = ResourceDecoder.Read(97, manifestResourceStream);
+                                        FileStream fileStream = new FileStream(text2, FileMode.Create, FileAccess.Write);
+                                        bool written = false;
+                                        try
                                         {
-                                            (fileStream).Dispose();
+                                            fileStream.Write(array4, 0, array4.Length);
+                                            written = true;
+                                        }
+                                        finally
+                                        {
+                                            if (fileStream != null)
+                                            {
+                                                (fileStream).Dispose();
+                                            }
+                                            // A partly written file is removed, so the next start
+                                            // writes it again instead of skipping it as existing.
+                                            if (!written)
+                                            {
+                                                System.IO.File.Delete(text2);
+                                            }
                                         }
                                     }
-                                    manifestResourceStream.Close();
                                 }
                             }
                         }
@@ -106,15 +115,16 @@ namespace A
         //--------------------------------------------------------
         {
             // Files go into a subfolder of the user temp path. An existing file with the same name
-            // is reused without comparing content.
+            // is reused only when it holds the same bytes; otherwise it is written again.
             folder = Path.Combine(Path.GetTempPath(), folder);
             string text = Path.Combine(folder, name + extension);
-            if (!System.IO.File.Exists(text))
+            if (!System.IO.File.Exists(text) || !System.Linq.Enumerable.SequenceEqual(System.IO.File.ReadAllBytes(text), data))
             {
                 Directory.CreateDirectory(folder);
-                FileStream fileStream = new FileStream(text, FileMode.Create, FileAccess.Write);
-                fileStream.Write(data, 0, data.Length);
-                fileStream.Close();
+                using (FileStream fileStream = new FileStream(text, FileMode.Create, FileAccess.Write))
+                {
+                    fileStream.Write(data, 0, data.Length);
+                }
             }
             return text;
         }
@@ -130,9 +140,10 @@ namespace A
                 Assembly assembly = null;
                 string name = args.Name;
                 string text = string.Empty;
+                string text2 = null;
                 foreach (object item in assemblyResources.Keys)
                 {
-                    string text2 = (string)item;
+                    text2 = (string)item;
                     // Matching is by prefix: the table key must start with the requested name, and
                     // only the first match counts.
                     if (text2.StartsWith(name))
@@ -158,8 +169,11 @@ namespace A
                 {
                     if (text3 == text)
                     {
-                        System.IO.Stream manifestResourceStream = executingAssembly.GetManifestResourceStream(text3);
-                        byte[] array = ResourceDecoder.Read(97, manifestResourceStream);
+                        byte[] array;
+                        using (System.IO.Stream manifestResourceStream = executingAssembly.GetManifestResourceStream(text3))
+                        {
+                            array = ResourceDecoder.Read(97, manifestResourceStream);
+                        }
                         byte[] array2 = null;
                         try
                         {
@@ -172,8 +186,10 @@ namespace A
                             {
                                 if (text4 == text)
                                 {
-                                    Stream manifestResourceStream2 = executingAssembly.GetManifestResourceStream(text4);
-                                    array2 = ResourceDecoder.Read(97, manifestResourceStream2);
+                                    using (Stream manifestResourceStream2 = executingAssembly.GetManifestResourceStream(text4))
+                                    {
+                                        array2 = ResourceDecoder.Read(97, manifestResourceStream2);
+                                    }
                                 }
                             }
                         }
@@ -220,13 +236,13 @@ namespace A
                             string text6 = WriteTempFile(array, text, text5, StringTable.Get(13353));
                             if (array2 != null)
                             {
-                                string text7 = WriteTempFile(array, text, text5, StringTable.Get(13362));
+                                string text7 = WriteTempFile(array2, text, text5, StringTable.Get(13362));
                             }
                             assembly = Assembly.LoadFile(text6);
                         }
-                        // Cached under the requested name, so the next request for it returns
-                        // early.
-                        loadedAssemblies[name] = assembly;
+                        // Cached under the table key that matched, where the lookup above reads
+                        // it, so the next request for it returns early.
+                        loadedAssemblies[text2] = assembly;
                         return assembly;
                     }
                 }

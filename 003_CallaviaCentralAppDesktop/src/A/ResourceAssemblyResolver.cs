@@ -32,10 +32,13 @@ namespace A
             string text = GetResourceAssemblyName(executingAssembly);
             if (args.Name.StartsWith(text))
             {
-                System.IO.Stream manifestResourceStream = executingAssembly.GetManifestResourceStream(text);
-                // The resource bytes go through YB.A before Assembly.Load(byte[]), so the result
-                // has no file location.
-                byte[] buffer = ResourceDecoder.Read(97, manifestResourceStream);
+                byte[] buffer;
+                using (System.IO.Stream manifestResourceStream = executingAssembly.GetManifestResourceStream(text))
+                {
+                    // The resource bytes go through YB.A before Assembly.Load(byte[]), so the
+                    // result has no file location.
+                    buffer = ResourceDecoder.Read(97, manifestResourceStream);
+                }
                 System.Reflection.Assembly assembly = System.Reflection.Assembly.Load(buffer);
                 return assembly;
             }

@@ -45,8 +45,11 @@ namespace Callavia.Central.WinService
             // null, so normal probing goes on.
             if (args.Name.StartsWith(str))
             {
-                Stream manifestResourceStream = executingAssembly.GetManifestResourceStream(str);
-                byte[] buffer = EmbeddedRuntime.ResourceDecoder.Decode(0x61L, manifestResourceStream);
+                byte[] buffer;
+                using (Stream manifestResourceStream = executingAssembly.GetManifestResourceStream(str))
+                {
+                    buffer = EmbeddedRuntime.ResourceDecoder.Decode(0x61L, manifestResourceStream);
+                }
                 return Assembly.Load(buffer);
             }
             return null;

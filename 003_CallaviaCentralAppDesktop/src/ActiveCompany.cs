@@ -31,11 +31,12 @@ namespace Callavia.Central.AppDesktop
             var nx = new Dictionary<string, string>();
             foreach (var parameter in args)
             {
-                // Only the first '=' matters for the key; a value with no '=' makes split[1] throw
-                // IndexOutOfRange, and extra '=' parts are dropped.
+                // Only the first '=' matters for the key, and extra '=' parts are dropped. An
+                // argument with no '=' is not a parameter and is skipped; a repeated name keeps
+                // its last value.
                 var split = parameter.Split('=');
-                // Add throws on a repeated key, so each argument name may appear only once.
-                nx.Add(split[0], split [1]);
+                if (split.Length > 1)
+                    nx[split[0]] = split [1];
             }
 
             AxConnectionManager connection;

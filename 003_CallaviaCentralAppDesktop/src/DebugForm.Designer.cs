@@ -269,7 +269,7 @@ namespace Callavia.Central.AppDesktop
             this.tb_nameUdeSearch.Size = new System.Drawing.Size(240, 26);
             this.tb_nameUdeSearch.TabIndex = 33;
             this.tb_nameUdeSearch.TextChanged += new System.EventHandler(this.FindByName);
-            this.tb_nameUdeSearch.KeyDown += new System.Windows.Forms.KeyEventHandler(this.Tb_nameUdeSearch_KeyDown);
+            this.tb_nameUdeSearch.KeyUp += new System.Windows.Forms.KeyEventHandler(this.Tb_nameUdeSearch_KeyUp);
             // 
             // lblIdUdeSearch
             // 
@@ -288,7 +288,7 @@ namespace Callavia.Central.AppDesktop
             this.tb_idUdeSearch.Size = new System.Drawing.Size(119, 26);
             this.tb_idUdeSearch.TabIndex = 31;
             this.tb_idUdeSearch.TextChanged += new System.EventHandler(this.FindById1);
-            this.tb_idUdeSearch.KeyDown += new System.Windows.Forms.KeyEventHandler(this.Tb_idUdeSearch_KeyDown);
+            this.tb_idUdeSearch.KeyUp += new System.Windows.Forms.KeyEventHandler(this.Tb_idUdeSearch_KeyUp);
             // 
             // dgvUdeDebug
             // 

@@ -137,14 +137,14 @@ namespace Callavia.Central.AppDesktop
             }
         }
 
-        private void Tb_idUdeSearch_KeyDown(object sender, KeyEventArgs e)
+        private void Tb_idUdeSearch_KeyUp(object sender, KeyEventArgs e)
         {
-            // Filters the Ude table in memory; the text is read on KeyDown, before the pressed key
-            // is added to the box.
+            // Filters the Ude table in memory; the text is read on KeyUp, once the pressed key is
+            // in the box.
             _dtDebug.DefaultView.RowFilter = "TipoTarea LIKE '%" + EscapeFilterValue(tb_idUdeSearch.Text) + "%'";
         }
 
-        private void Tb_nameUdeSearch_KeyDown(object sender, KeyEventArgs e)
+        private void Tb_nameUdeSearch_KeyUp(object sender, KeyEventArgs e)
         {
             _dtDebug.DefaultView.RowFilter = "Nombre LIKE '%" + EscapeFilterValue(tb_nameUdeSearch.Text) + "%'";
         }
@@ -288,6 +288,8 @@ namespace Callavia.Central.AppDesktop
 
         private void DebugForm_FormClosed(object sender, FormClosedEventArgs e)
         {
+            // The log timer ends with the form, so it no longer ticks against disposed controls.
+            timerAutoRefreshLog.Dispose();
             try
             {
                 WriteLog("Finalizando pantalla de debug");
@@ -848,7 +850,9 @@ namespace Callavia.Central.AppDesktop
             // at each step; it is then reused as the read buffer.
             var bytesNewLine = e.GetBytes(@"
 ");
-            using (FileStream fs = new FileStream(_selectedLog, FileMode.Open))
+            // Read only, sharing write access, so a log that its writer still holds open can be
+            // read.
+            using (FileStream fs = new FileStream(_selectedLog, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
             {
                 // Starts one byte before the end, so a break that ends the file is counted as the
                 // first line.
@@ -936,13 +940,13 @@ namespace Callavia.Central.AppDesktop
                     if (sc.Status == ServiceControllerStatus.Running)
                         sc.Stop();
                 }
-                // WaitForStatus without a timeout blocks the UI thread until the service reaches
-                // the state.
-                sc.WaitForStatus(ServiceControllerStatus.Stopped);
+                // Each wait blocks the UI thread for at most 30 seconds; a service that does not
+                // reach the state by then throws a TimeoutException, which is logged below.
+                sc.WaitForStatus(ServiceControllerStatus.Stopped, TimeSpan.FromSeconds(30));
                 //Run again if it is Stopped.
                 if (sc.Status == ServiceControllerStatus.Stopped)
                     sc.Start();
-                sc.WaitForStatus(ServiceControllerStatus.Running);
+                sc.WaitForStatus(ServiceControllerStatus.Running, TimeSpan.FromSeconds(30));
             }
             catch (Exception e)
             {
@@ -1069,6 +1073,8 @@ namespace Callavia.Central.AppDesktop
             // the pager, so its results are not paged.
             DataTable dtAllData = Client.Manager.AppDesktop.Empresa.TnPaquete.GetRowsForDebug(Client.Configuration.DesktopAppSettings.MaxGridPageRows);
             dtAllData.DefaultView.RowFilter = "PedidoPaquete LIKE '%" + EscapeFilterValue(pedido) + "%'";
+            // Kept in _dt as well, so a refresh while the filter is set shows these packages.
+            _dt = dtAllData.DefaultView.ToTable();
             dgvPaqueteDebug.DataSource = dtAllData;
             SetPagerControlState();
         }
@@ -1168,8 +1174,9 @@ namespace Callavia.Central.AppDesktop
             {
                 DataTable dtAllData = Client.Manager.AppDesktop.Empresa.TnUde.GetUdesForDebug();
                 // The Ude grid is paged with maxRowsPerPage, which starts equal to the package
-                // page size.
-                _dtDebug = dtAllData.AsEnumerable().Skip(pageIndex * maxRowsPerPage).Take(maxRowsPerPage).CopyToDataTable();
+                // page size. The page is copied into an empty clone, so no rows give an empty table.
+                _dtDebug = dtAllData.Clone();
+                dtAllData.AsEnumerable().Skip(pageIndex * maxRowsPerPage).Take(maxRowsPerPage).CopyToDataTable(_dtDebug, LoadOption.OverwriteChanges);
                 dgvUdeDebug.DataSource = _dtDebug;
                 // Column names are those returned by GetUdesForDebug; a renamed column throws here
                 // and is reported by the catch.

@@ -22,7 +22,7 @@ namespace Callavia.Central.AppDesktop
     public static void ShowInfo(IWin32Window owner, string title, string message)
     {
       // The result is discarded because an OK-only box has only one outcome.
-      DialogResult result = MetroMessageBox.Show(owner, message, title, MessageBoxButtons.OK, MessageBoxIcon.Question, BoxHeight);
+      DialogResult result = MetroMessageBox.Show(owner, message, title, MessageBoxButtons.OK, MessageBoxIcon.Information, BoxHeight);
       Logger.Log.Info(message);
     }
 
@@ -34,9 +34,7 @@ namespace Callavia.Central.AppDesktop
     public static DialogResult ShowWarning(IWin32Window owner, string title, string message)
     {
       DialogResult result = MetroMessageBox.Show(owner, message, title, MessageBoxButtons.OKCancel, MessageBoxIcon.Exclamation, BoxHeight);
-      // The message is used as a format string with no arguments, so braces inside it can make the
-      // logging call fail.
-      Logger.Log.WarnFormat(message, Array.Empty<object>());
+      Logger.Log.Warn(message);
       return result;
     }
 

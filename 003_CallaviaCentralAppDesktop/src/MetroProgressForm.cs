@@ -36,6 +36,8 @@ namespace Callavia.Central.AppDesktop
         public virtual void StartProcess(System.Windows.Forms.Form activeForm)
         //--------------------------------------------------------
         {
+            // A progress form still open from an earlier call is released first.
+            pForm?.Dispose();
             // The progress form is shown above the form passed in. It was set as an MDI child of
             // it, which throws: LinkForm and DebugForm, the only callers, are not MDI containers.
             pForm = new ProgressForm
@@ -48,11 +50,11 @@ namespace Callavia.Central.AppDesktop
         public virtual void EndProcess()
         //--------------------------------------------------------
         {
-            // Does nothing if no progress form is open. The form is hidden, not disposed, and the
+            // Does nothing if no progress form is open. The form is closed and disposed, and the
             // reference is then dropped.
             if (pForm != null)
             {
-                pForm.Hide();
+                pForm.Dispose();
             }
             pForm = null;
         }

@@ -168,11 +168,16 @@ The application will have to be rebooted.");
                 }
                 else
                 {
+                    // The previous system's companies are no longer valid for the new one.
+                    cbCompany.DataSource = null;
+                    ActiveCompany.SetCompany(null);
                     MessageHelper.ShowInfo(Form.Get, "There are no companies to work with.");
                 }
             }
             catch (Exception error)
             {
+                cbCompany.DataSource = null;
+                ActiveCompany.SetCompany(null);
                 // Unlike system loading, a failure here is reported and logged, but the
                 // application keeps running.
                 ProcessError(error, "There was an error loading the companies.");

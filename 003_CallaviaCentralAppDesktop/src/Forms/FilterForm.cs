@@ -71,8 +71,9 @@ namespace Callavia.Central.AppDesktop.Forms
 
         private void ButtonCancelar_Click(object sender, EventArgs e)
         {
-            // Cancel leaves Settings untouched, but any edited text stays in the boxes because
-            // Load does not run again on the next Show.
+            // Cancel leaves Settings untouched and puts their values back in the boxes, since Load
+            // does not run again on the next Show.
+            Filterform_Load(sender, e);
             OcultarControlesFiltros();
         }
 

@@ -54,6 +54,10 @@ namespace Callavia.Tests.Desktop
             ActiveCompany.SetCompany(null);
             ActiveCompany.SetParameters(new[] { "HLNumber=" + Entorno.Hl, "CompanyID=dos" });
             Assert.False(ActiveCompany.HasCompany);
+
+            // Un argumento sin '=' no es un parámetro, y un nombre repetido vale por el último.
+            ActiveCompany.SetParameters(new[] { "/debug", "HLNumber=" + Entorno.Hl, "CompanyID=1", "CompanyID=2" });
+            Assert.Equal("EMPRESA_SUR", ActiveCompany.Company.Name);
         }
 
         [Fact]
@@ -133,6 +137,8 @@ namespace Callavia.Tests.Desktop
                 Assert.Equal(new[] { 1, 2 }, Ids(udes));
                 Llamar(form, "RefreshUdeDataGrid", 1);
                 Assert.Equal(new[] { 3 }, Ids(udes));
+                Llamar(form, "RefreshUdeDataGrid", 2);
+                Assert.Empty(Ids(udes));
 
                 var paquetes = Campo<DataGridView>(form, "dgvPaqueteDebug");
                 Llamar(form, "SearchData", 0);
@@ -164,9 +170,26 @@ namespace Callavia.Tests.Desktop
                     caso.Caja.Text = caso.Texto;
                     form.FilterAll(filtros);
                     Assert.Equal(new[] { caso.Id }, Ids(paquetes));
+                    // Refrescar con el filtro puesto muestra los mismos paquetes.
+                    Llamar(form, "SearchData", 0);
+                    Assert.Equal(new[] { caso.Id }, Ids(paquetes));
                     caso.Caja.Text = string.Empty;
                 }
                 form.FilterAll(filtros);
+            }
+        }
+
+        [Fact]
+        public void ElLogSeLeeMientrasSuEscritorLoTieneAbierto()
+        {
+            using (var form = AbrirDebug())
+            using (var escritor = new FileStream("abierto.log", FileMode.Create, FileAccess.Write, FileShare.Read))
+            {
+                var linea = System.Text.Encoding.Default.GetBytes("linea del servicio\n");
+                escritor.Write(linea, 0, linea.Length);
+                escritor.Flush();
+                Llamar(form, "ClearLogFile", Path.GetFullPath("abierto.log"), Campo<MetroFramework.Controls.MetroButton>(form, "btnLog0"));
+                Assert.Equal("linea del servicio\n", Campo<RichTextBox>(form, "txt_log").Text);
             }
         }
 

@@ -150,6 +150,9 @@ The application will have to be rebooted.");
         /// <param name="hlNumber">Id of a system to load</param>
         private void LoadCompanies(string hlNumber)
         {
+            // The previous system's companies are no longer valid for the new one.
+            cbCompany.DataSource = null;
+            ActiveCompany.SetCompany(null);
             try
             {
                 var listCompany = ObtenerListaEmpresas(hlNumber);
@@ -168,16 +171,11 @@ The application will have to be rebooted.");
                 }
                 else
                 {
-                    // The previous system's companies are no longer valid for the new one.
-                    cbCompany.DataSource = null;
-                    ActiveCompany.SetCompany(null);
                     MessageHelper.ShowInfo(Form.Get, "There are no companies to work with.");
                 }
             }
             catch (Exception error)
             {
-                cbCompany.DataSource = null;
-                ActiveCompany.SetCompany(null);
                 // Unlike system loading, a failure here is reported and logged, but the
                 // application keeps running.
                 ProcessError(error, "There was an error loading the companies.");

@@ -22,7 +22,6 @@ namespace Callavia.Central.Client
         private readonly TangoSystemElement sistema;
         private readonly IAuthenticationProvider proveedor;
         private IList<Quaberio.Platform.Security.ICompany> empresas;
-        private string descriptorAbierto;
 
         private AxConnectionManager(TangoSystemElement sistema)
         {
@@ -69,18 +68,13 @@ namespace Callavia.Central.Client
         }
 
         /// <summary>
-        /// Cierra la sesión abierta, si la hay, y olvida las empresas.
+        /// Olvida las empresas. ConnStrEmpresa cierra cada sesión que abre, así que no queda
+        /// ninguna abierta.
         /// </summary>
         public bool LogOut()
         {
-            var ok = true;
-            if (descriptorAbierto != null)
-            {
-                ok = proveedor.Logout(descriptorAbierto, out _);
-                descriptorAbierto = null;
-            }
             empresas = null;
-            return ok;
+            return true;
         }
 
         public IEnumerable<Callavia.AstorTango.Model.ICompany> ObtenerEmpresas()
@@ -98,14 +92,14 @@ namespace Callavia.Central.Client
             {
                 var empresa = Empresas.FirstOrDefault(x => x.ID == id) ?? throw new Exception($"La empresa {id} no existe en el sistema {sistema.Id}");
                 IAstorError error;
-                if (!proveedor.Login(sistema.Id, sistema.User, sistema.Password, sistema.Terminal, empresa.Name, out descriptorAbierto, out error))
+                if (!proveedor.Login(sistema.Id, sistema.User, sistema.Password, sistema.Terminal, empresa.Name, out var descriptor, out error))
                 {
                     throw new Exception($"No se pudo ingresar a la empresa {empresa.Name}: {error?.Message}");
                 }
                 try
                 {
                     object[,] permisos = null;
-                    if (!proveedor.GetSessionInfo(descriptorAbierto, ref permisos, out _, out var connectionString, out _, out error))
+                    if (!proveedor.GetSessionInfo(descriptor, ref permisos, out _, out var connectionString, out _, out error))
                     {
                         throw new Exception($"No se pudo leer la sesión de la empresa {empresa.Name}: {error?.Message}");
                     }
@@ -113,8 +107,7 @@ namespace Callavia.Central.Client
                 }
                 finally
                 {
-                    proveedor.Logout(descriptorAbierto, out _);
-                    descriptorAbierto = null;
+                    proveedor.Logout(descriptor, out _);
                 }
             }
         }

@@ -53,7 +53,7 @@ namespace Quaberio.Platform.Xml
 			MemoryStream memStream = new MemoryStream(Encoding.UTF8.GetBytes(xml));
 			try
 			{
-				XmlSerializer serializer = new XmlSerializer((typeObject));
+				XmlSerializer serializer = new XmlSerializer(typeObject);
 				return serializer.Deserialize(memStream);
 			}
 			finally

@@ -8,9 +8,9 @@ namespace Quaberio.Platform.Configuration
     /// </summary>
     public class AxConfigCollection<T> : ConfigurationElementCollection where T : AxConfigElement, new()
     {
-        public T this[string appName]
+        public T this[string id]
         {
-            get { return (T)BaseGet(appName); }
+            get { return (T)BaseGet(id); }
         }
 
         protected override ConfigurationElement CreateNewElement()

@@ -1,6 +1,6 @@
 using System;
 
-namespace A
+namespace Quaberio.TangoCloud.Application
 {
     /// <summary>
     /// Marca las clases de aplicaciones cloud que registra InfoCloudApplication.

@@ -1,4 +1,3 @@
-using A;
 using Quaberio.TangoCloud.Application.Apps;
 using System;
 using System.Collections.Generic;

@@ -1,5 +1,4 @@
 using System;
-using A;
 
 namespace Quaberio.TangoCloud.Application.Apps
 {

@@ -1,5 +1,3 @@
-using A;
-
 namespace Quaberio.TangoCloud.Application.Apps
 {
     /// <summary>

@@ -9,7 +9,7 @@ namespace Quaberio.TangoCloud.Model
         private string _Realm;
         private string _Nombre;
         private List<Manifiesto> _Manifiestos;
-        private bool _Calculadolo;
+        private bool _CalculoEspacio;
         private bool _CanCreate;
         private bool _CanShow;
 
@@ -51,13 +51,10 @@ namespace Quaberio.TangoCloud.Model
             set { _Manifiestos = value; }
         }
 
-        /// <summary>
-        /// CalculoEspacio reads and writes the _Calculadolo field.
-        /// </summary>
         public bool CalculoEspacio
         {
-            get { return _Calculadolo; }
-            set { _Calculadolo = value; }
+            get { return _CalculoEspacio; }
+            set { _CalculoEspacio = value; }
         }
 
         public bool CanCreate

@@ -32,7 +32,7 @@ namespace Quaberio.TangoCloud.Application
             Sincronize = false;
             // Every application starts by syncing roles 1, 2 and 5; subclasses may replace the
             // array.
-            Roles = new int[] { 1, 2, 5 };
+            Roles = new int[] { (int)RolesEnum.Administrador, (int)RolesEnum.Representante, (int)RolesEnum.Vendedor };
         }
         /// <summary>
         /// Each application decides whether its licence value still allows another tenant, given

@@ -316,14 +316,14 @@ namespace Quaberio.TangoCloud.Model
 
         protected static SyncState StateOffline()
         {
-            return new SyncState(1, "Desconectado", "Sincronización Desconectada" );
+            return new SyncState((int) SyncStates.Offline, "Desconectado", "Sincronización Desconectada" );
         }
 
         protected static SyncState StateOnlineDisconnected()
         {
             // The description is split with newline characters, so it shows on three lines
             // wherever line breaks are honoured.
-            return new SyncState(2, 
+            return new SyncState((int) SyncStates.OnlineDisconnected, 
               "Esperando Conexión", 
               "Sincronización en espera de "+"\n"+
               "la Phemera para procesar" +"\n"+
@@ -333,12 +333,12 @@ namespace Quaberio.TangoCloud.Model
 
         protected static SyncState StateOnlineConnected()
         {
-            return new SyncState(3, "Conectado", "Sincronizando con Phemera.");
+            return new SyncState((int) SyncStates.OnlineConnected, "Conectado", "Sincronizando con Phemera.");
         }
 
         protected static SyncState StateUnrelated()
         {
-            return new SyncState(4, "No Enlazado", "Tango CLOUD no enlazado.");
+            return new SyncState((int) SyncStates.Unrelated, "No Enlazado", "Tango CLOUD no enlazado.");
         }
         
     }

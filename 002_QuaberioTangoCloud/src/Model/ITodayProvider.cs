@@ -105,7 +105,7 @@ namespace Quaberio.TangoCloud.Model
                 // week. Wednesday 2024-05-15 gives previous week 6 to 12 May.
                 case CalendarFilterType.PreviousWeek:
 
-                    if ((int)today.DayOfWeek != 0)
+                    if (today.DayOfWeek != DayOfWeek.Sunday)
                         from = today.AddDays(1 - (int)today.DayOfWeek - 7);
                     else
                         from = today.AddDays(-6 - 7);
@@ -118,7 +118,7 @@ namespace Quaberio.TangoCloud.Model
                 // Sunday 2024-05-19 gives 13 to 19 May, since AddDays(-6) reaches the Monday.
                 case CalendarFilterType.ActualWeek:
 
-                    if ((int)today.DayOfWeek != 0)
+                    if (today.DayOfWeek != DayOfWeek.Sunday)
                         from = today.AddDays(1 - (int)today.DayOfWeek);
                     else
                         from = today.AddDays(-6);

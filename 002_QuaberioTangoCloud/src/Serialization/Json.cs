@@ -51,7 +51,7 @@ namespace Quaberio.TangoCloud.Serialization
                 if (!String.IsNullOrEmpty(input))
                 {
                     
-                    return (T)JSSerializer.Deserialize(input, typeof(T));;
+                    return (T)JSSerializer.Deserialize(input, typeof(T));
                 }
                 else
                 {

@@ -14,7 +14,7 @@ namespace Callavia.Tests.Service
     {
         [Theory]
         [InlineData(typeof(TaskHandlerBase), "EmbeddedRuntime.AssemblyResolver")]
-        [InlineData(typeof(Callavia.Central.AppDesktop.Form), "A.EmbeddedAssemblyLoader")]
+        [InlineData(typeof(Callavia.Central.AppDesktop.Form), "Callavia.Central.AppDesktop.EmbeddedAssemblyLoader")]
         public void UnArchivoTemporalAjenoSeVuelveAEscribir(Type programa, string cargador)
         {
             var escribir = programa.Assembly.GetType(cargador).GetMethod("WriteTempFile", BindingFlags.NonPublic | BindingFlags.Static);

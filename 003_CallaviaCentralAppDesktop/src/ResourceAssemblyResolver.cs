@@ -1,6 +1,5 @@
 using System;
-using Callavia.Central.AppDesktop;
-namespace A
+namespace Callavia.Central.AppDesktop
 {
     //--------------------------------------------------------
     internal class ResourceAssemblyResolver

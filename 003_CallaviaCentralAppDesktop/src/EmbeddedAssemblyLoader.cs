@@ -3,8 +3,7 @@ using System.Collections;
 using System.IO;
 using System.Reflection;
 using System.Threading;
-using Callavia.Central.AppDesktop;
-namespace A
+namespace Callavia.Central.AppDesktop
 {
     //--------------------------------------------------------
     internal class EmbeddedAssemblyLoader

@@ -48,7 +48,7 @@ namespace Callavia.Central.AppDesktop
             {
                 for (int j = 0; j < array3.Length; j += 2)
                 {
-                    // Pairs whose resource name starts with the ZB.A(13347) prefix are written as
+                    // Pairs whose resource name starts with the StringTable.Get(13347) prefix are written as
                     // files next to the executing assembly. They are not resolved in memory.
                     if (array3[j + 1].StartsWith(StringTable.Get(13347)))
                     {
@@ -176,7 +176,7 @@ namespace Callavia.Central.AppDesktop
                         byte[] array2 = null;
                         try
                         {
-                            // A companion resource with the ZB.A(13350) suffix, when present,
+                            // A companion resource with the StringTable.Get(13350) suffix, when present,
                             // becomes the second argument to Assembly.Load. If it is missing or
                             // unreadable, array2 stays null.
                             text += StringTable.Get(13350);

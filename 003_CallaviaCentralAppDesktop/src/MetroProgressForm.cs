@@ -20,7 +20,7 @@ namespace Callavia.Central.AppDesktop
         public void WriteLog(string message, Exception e = null)
         //--------------------------------------------------------
         {
-            // Every message gets the ZB.A(9724) prefix. Messages with an exception are logged as
+            // Every message gets the StringTable.Get(9724) prefix. Messages with an exception are logged as
             // errors after ErrorHelper.Convert.
             message = StringTable.Get(9724) + message;
             if (e == null)

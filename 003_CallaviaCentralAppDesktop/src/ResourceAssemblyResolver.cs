@@ -34,7 +34,7 @@ namespace Callavia.Central.AppDesktop
                 byte[] buffer;
                 using (System.IO.Stream manifestResourceStream = executingAssembly.GetManifestResourceStream(text))
                 {
-                    // The resource bytes go through YB.A before Assembly.Load(byte[]), so the
+                    // The resource bytes go through ResourceDecoder.Read before Assembly.Load(byte[]), so the
                     // result has no file location.
                     buffer = ResourceDecoder.Read(97, manifestResourceStream);
                 }

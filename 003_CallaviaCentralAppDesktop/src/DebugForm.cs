@@ -288,7 +288,7 @@ namespace Callavia.Central.AppDesktop
 
         private void DebugForm_FormClosed(object sender, FormClosedEventArgs e)
         {
-            // The log timer ends with the form, so it no longer ticks against disposed controls.
+            // The log timer ends with the form, so it does not tick against disposed controls.
             timerAutoRefreshLog.Dispose();
             try
             {

@@ -38,8 +38,8 @@ namespace Callavia.Central.AppDesktop
         {
             // A progress form still open from an earlier call is released first.
             pForm?.Dispose();
-            // The progress form is shown above the form passed in. It was set as an MDI child of
-            // it, which throws: LinkForm and DebugForm, the only callers, are not MDI containers.
+            // The progress form is shown above the form passed in, as its owner: LinkForm and
+            // DebugForm, the only callers, are not MDI containers.
             pForm = new ProgressForm
             {
                 Owner = activeForm

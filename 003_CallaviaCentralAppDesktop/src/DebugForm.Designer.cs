@@ -287,7 +287,7 @@ namespace Callavia.Central.AppDesktop
             this.tb_idUdeSearch.Name = "tb_idUdeSearch";
             this.tb_idUdeSearch.Size = new System.Drawing.Size(119, 26);
             this.tb_idUdeSearch.TabIndex = 31;
-            this.tb_idUdeSearch.TextChanged += new System.EventHandler(this.FindById1);
+            this.tb_idUdeSearch.TextChanged += new System.EventHandler(this.FindById);
             this.tb_idUdeSearch.KeyUp += new System.Windows.Forms.KeyEventHandler(this.Tb_idUdeSearch_KeyUp);
             // 
             // dgvUdeDebug

@@ -84,22 +84,22 @@ namespace Callavia.Central.AppDesktop
 
         private void btnLog0_Click(object sender, EventArgs e)
         {
-            ClearLogFile(PATH_SELTEMEXSVC_LOG, btnLog0);
+            SelectLogFile(PATH_SELTEMEXSVC_LOG, btnLog0);
         }
 
         private void btnLog1_Click(object sender, EventArgs e)
         {
-            ClearLogFile(PATH_SELTEMEX_LOG, btnLog1);
+            SelectLogFile(PATH_SELTEMEX_LOG, btnLog1);
         }
 
         private void btnLog2_Click(object sender, EventArgs e)
         {
-            ClearLogFile(PATH_CONSOLE_LOG, btnLog2);
+            SelectLogFile(PATH_CONSOLE_LOG, btnLog2);
         }
 
         private void Btn_bulkconsolelog_Click(object sender, EventArgs e)
         {
-            ClearLogFile(PATH_BULKCONSOLE_LOG, btn_bulkconsolelog);
+            SelectLogFile(PATH_BULKCONSOLE_LOG, btn_bulkconsolelog);
         }
         /// <summary>
         /// Vacía los archivos de log
@@ -216,7 +216,7 @@ namespace Callavia.Central.AppDesktop
             ClearSearchByNames();
         }
 
-        private void FindById1(object sender, EventArgs e)
+        private void FindById(object sender, EventArgs e)
         {
             // Clearing the box resets both Ude filters.
             if (string.IsNullOrEmpty(tb_idUdeSearch.Text))
@@ -265,7 +265,7 @@ namespace Callavia.Central.AppDesktop
         private void DebugForm_Load(object sender, EventArgs e)
         {
             AddTooltips();
-            DrawRowSelectedMarch();
+            UpdateToolButtonGridFunctions();
             RefreshAll();
             WriteLog("Iniciando pantalla de debug");
         }
@@ -346,7 +346,7 @@ namespace Callavia.Central.AppDesktop
 
         private void DgvPaqueteDebug_CellClick(object sender, DataGridViewCellEventArgs e)
         {
-            DrawRowSelectedMarch();
+            UpdateToolButtonGridFunctions();
             // Ids are stored instead of rows so the selection survives sorting and rebinding.
             rowsSelected.Clear();
             foreach (DataGridViewRow row in dgvPaqueteDebug.SelectedRows)
@@ -401,7 +401,7 @@ namespace Callavia.Central.AppDesktop
             try
             {
                 StartProcess();
-                SelectAndDeselectUde(true);
+                SelectAndDeselectPaquetes(true);
                 WriteDebugErrorMsg("Seleccionados todos los registros");
             }
             catch (Exception ex)
@@ -419,7 +419,7 @@ namespace Callavia.Central.AppDesktop
             try
             {
                 StartProcess();
-                SelectAndDeselectUde(false);
+                SelectAndDeselectPaquetes(false);
                 WriteDebugErrorMsg("Deseleccionados todos los registros");
             }
             catch (Exception ex)
@@ -453,15 +453,15 @@ namespace Callavia.Central.AppDesktop
                     {
                         // Rows outside the allowed states are reported as incompatible and
                         // skipped.
-                        if (RowCode(row, GetAllowedDownloadStatus()))
+                        if (RowHasStatus(row, GetAllowedDownloadStatus()))
                         {
                             try
                             {
                                 // Both the input and the output writes use this same file name.
                                 string basePath = Path.Combine(path, GridRowHelper.Name(row) + ".xml");
-                                if (RowCode(row, GetAllowedDataInputStatus()))
+                                if (RowHasStatus(row, GetAllowedDataInputStatus()))
                                     Client.Manager.AppDesktop.Empresa.TnPaquete.WriteInputDataToFile(GridRowHelper.Id(row), basePath);
-                                if (RowCode(row, GetAllowedDataOutputStatus()))
+                                if (RowHasStatus(row, GetAllowedDataOutputStatus()))
                                     Client.Manager.AppDesktop.Empresa.TnPaquete.WriteOutputToFile(GridRowHelper.Id(row), basePath);
                                 DebugSuccessful(row);
                             }
@@ -529,7 +529,7 @@ namespace Callavia.Central.AppDesktop
                 StartProcess();
                 foreach (DataGridViewRow row in dgvPaqueteDebug.SelectedRows)
                 {
-                    if (RowCode(row, allowCodes))
+                    if (RowHasStatus(row, allowCodes))
                     {
                         try
                         {
@@ -701,7 +701,7 @@ namespace Callavia.Central.AppDesktop
         /// <param name="row"></param>
         /// <param name="allowCodes"></param>
         /// <returns></returns>
-        private bool RowCode(DataGridViewRow row, params StatusCodeEnum[] allowCodes)
+        private bool RowHasStatus(DataGridViewRow row, params StatusCodeEnum[] allowCodes)
         {
             // The grid holds the status as a byte; it is cast to StatusCodeEnum before comparing.
             byte statusCode = GridRowHelper.StatusCode(row);
@@ -770,7 +770,7 @@ namespace Callavia.Central.AppDesktop
         /// <summary>
         /// Selects or clears every package row of the page and stores the ids as a click does.
         /// </summary>
-        private void SelectAndDeselectUde(bool select)
+        private void SelectAndDeselectPaquetes(bool select)
         {
             if (select)
                 dgvPaqueteDebug.SelectAll();
@@ -779,10 +779,9 @@ namespace Callavia.Central.AppDesktop
             DgvPaqueteDebug_CellClick(dgvPaqueteDebug, null);
         }
         /// <summary>
-        /// Despite its name this only switches the log being viewed and highlights its button; it
-        /// does not empty the file.
+        /// Switches the log being viewed and highlights its button; the file is not changed.
         /// </summary>
-        private void ClearLogFile(String filePath, MetroFramework.Controls.MetroButton btn)
+        private void SelectLogFile(String filePath, MetroFramework.Controls.MetroButton btn)
         {
             try
             {
@@ -911,15 +910,15 @@ namespace Callavia.Central.AppDesktop
         /// <summary>
         /// Grid actions are enabled only while at least one package row is selected.
         /// </summary>
-        private void DrawRowSelectedMarch()
+        private void UpdateToolButtonGridFunctions()
         {
             if (dgvPaqueteDebug.SelectedRows.Count > 0)
-                SetVisibleToolButtonGridFunctions(true);
+                SetEnabledToolButtonGridFunctions(true);
             else
-                SetVisibleToolButtonGridFunctions(false);
+                SetEnabledToolButtonGridFunctions(false);
         }
 
-        private void SetVisibleToolButtonGridFunctions(bool flag)
+        private void SetEnabledToolButtonGridFunctions(bool flag)
         {
             btnSelect.Enabled = flag;
             btnDeselect.Enabled = flag;

@@ -188,7 +188,7 @@ namespace Callavia.Tests.Desktop
                 var linea = System.Text.Encoding.Default.GetBytes("linea del servicio\n");
                 escritor.Write(linea, 0, linea.Length);
                 escritor.Flush();
-                Llamar(form, "ClearLogFile", Path.GetFullPath("abierto.log"), Campo<MetroFramework.Controls.MetroButton>(form, "btnLog0"));
+                Llamar(form, "SelectLogFile", Path.GetFullPath("abierto.log"), Campo<MetroFramework.Controls.MetroButton>(form, "btnLog0"));
                 Assert.Equal("linea del servicio\n", Campo<RichTextBox>(form, "txt_log").Text);
             }
         }

@@ -158,7 +158,7 @@ namespace Callavia.Central.AppDesktop
         {
             // SelectedIndex is zero based and -1 when nothing is selected; the value is kept at 0
             // or above.
-            int previousIndex = int.Parse(comboDebugPager.SelectedIndex.ToString()) - 1;
+            int previousIndex = comboDebugPager.SelectedIndex - 1;
             if (previousIndex < 0)
             {
                 previousIndex = 0;
@@ -175,7 +175,7 @@ namespace Callavia.Central.AppDesktop
         private void BtnAfterGotoPage_Click(object sender, EventArgs e)
         {
             // The next index is kept within the last item of the pager.
-            int nextIndex = int.Parse(comboDebugPager.SelectedIndex.ToString()) + 1;
+            int nextIndex = comboDebugPager.SelectedIndex + 1;
             if (nextIndex > comboDebugPager.Items.Count - 1)
             {
                 nextIndex = comboDebugPager.Items.Count - 1;
@@ -191,7 +191,7 @@ namespace Callavia.Central.AppDesktop
         /// <param name="e"></param>
         private void Combo_pagerDataDebug_SelectedIndexChanged(object sender, EventArgs e)
         {
-            int currentIndex = int.Parse(((ComboBox)sender).SelectedIndex.ToString());
+            int currentIndex = ((ComboBox)sender).SelectedIndex;
             SearchData(currentIndex);
         }
         /// <summary>
@@ -206,7 +206,7 @@ namespace Callavia.Central.AppDesktop
 
             form.MdiParent = MdiParent;
             form.FormBorderStyle = FormBorderStyle.None;
-            var result = form.ShowDialog();
+            form.ShowDialog();
             // The filter is applied whatever the dialog returned.
             this.FilterAll(form);
         }
@@ -238,7 +238,7 @@ namespace Callavia.Central.AppDesktop
         protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
         {
             // F5 refreshes the current tab and is still passed on to the base handler.
-            if (keyData == (Keys.F5))
+            if (keyData == Keys.F5)
             {
                 StartProcess();
                 RefreshAll();
@@ -685,7 +685,7 @@ namespace Callavia.Central.AppDesktop
         private void WriteDebugErrorMsg(string msg, Exception e = null)
         {
             // Every message is both queued for the popup and written to the log.
-            StringBuilder result = listErrors.AppendLine(msg);
+            listErrors.AppendLine(msg);
             WriteLog(msg, e);
         }
         /// <summary>
@@ -693,7 +693,7 @@ namespace Callavia.Central.AppDesktop
         /// </summary>
         private void CreateDebugErrorMsg()
         {
-            var result = MessageBox.Show(listErrors.ToString());
+            MessageBox.Show(listErrors.ToString());
         }
         /// <summary>
         /// Indica si el estado de la fila está entre los permitidos
@@ -742,8 +742,8 @@ namespace Callavia.Central.AppDesktop
         }
         private void InitSysCompanyData()
         {
-            Client.Model.EmpresaInfo row = ((Client.Interface.IManager)Client.Manager.AppDesktop).AppConfig.GetItemsByKeyEmpresa(ActiveCompany.HlNumber, ActiveCompany.Company.Id).First();
-            ((Client.Interface.IManager)Client.Manager.WinService).LoginToEmpresa(row);//prepare connection for host
+            Client.Model.EmpresaInfo row = Client.Manager.AppDesktop.AppConfig.GetItemsByKeyEmpresa(ActiveCompany.HlNumber, ActiveCompany.Company.Id).First();
+            Client.Manager.WinService.LoginToEmpresa(row);//prepare connection for host
             txt_Server.Text = "Server: " + row.Servidor;
             txt_database.Text = "Database: " + row.DbName;
             txtSysCompanyName.Text = "Name: " + row.NombreEmpresa;
@@ -807,7 +807,7 @@ namespace Callavia.Central.AppDesktop
         {
             if (popup)
             {
-                DialogResult result = MessageBox.Show(e.Message, "Mensaje de error");
+                MessageBox.Show(e.Message, "Mensaje de error");
             }
             WriteLog("Ocurrió un error en el formulario de debug", e);
         }
@@ -858,8 +858,8 @@ namespace Callavia.Central.AppDesktop
                 long pointer = 1;
                 while (pointer < fs.Length)
                 {
-                    long posFromEnd = fs.Seek(-pointer, SeekOrigin.End);
-                    int read = fs.Read(bytesNewLine, 0, bytesNewLine.Length);
+                    fs.Seek(-pointer, SeekOrigin.End);
+                    fs.Read(bytesNewLine, 0, bytesNewLine.Length);
                     if (e.GetString(bytesNewLine).Equals(@"
 "))
                         if (++currentLines >= lines)

@@ -80,7 +80,7 @@ namespace Callavia.Central.AppDesktop
                                         {
                                             if (fileStream != null)
                                             {
-                                                (fileStream).Dispose();
+                                                fileStream.Dispose();
                                             }
                                             // A partly written file is removed, so the next start
                                             // writes it again instead of skipping it as existing.
@@ -148,12 +148,12 @@ namespace Callavia.Central.AppDesktop
                     if (text2.StartsWith(name))
                     {
                         // A cached assembly is returned before any resource is read.
-                        assembly = (loadedAssemblies[text2] as Assembly);
+                        assembly = loadedAssemblies[text2] as Assembly;
                         if (assembly != null)
                         {
                             return assembly;
                         }
-                        text = (assemblyResources[text2] as string);
+                        text = assemblyResources[text2] as string;
                         break;
                     }
                 }
@@ -235,7 +235,7 @@ namespace Callavia.Central.AppDesktop
                             string text6 = WriteTempFile(array, text, text5, StringTable.Get(13353));
                             if (array2 != null)
                             {
-                                string text7 = WriteTempFile(array2, text, text5, StringTable.Get(13362));
+                                WriteTempFile(array2, text, text5, StringTable.Get(13362));
                             }
                             assembly = Assembly.LoadFile(text6);
                         }

@@ -160,7 +160,7 @@ namespace Callavia.Central.AppDesktop
                 Logger.Log.Debug(StringTable.Get(8464) + text2 + StringTable.Get(2639));
 
                 // Started with the fixed argument StringTable.Get(8559). The process is not waited on.
-                System.Diagnostics.Process process =System.Diagnostics.Process.Start(text2, StringTable.Get(8559));
+                System.Diagnostics.Process.Start(text2, StringTable.Get(8559));
             }
             catch (Exception ex)
             {

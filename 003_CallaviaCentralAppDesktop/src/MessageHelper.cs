@@ -22,7 +22,7 @@ namespace Callavia.Central.AppDesktop
     public static void ShowInfo(IWin32Window owner, string title, string message)
     {
       // The result is discarded because an OK-only box has only one outcome.
-      DialogResult result = MetroMessageBox.Show(owner, message, title, MessageBoxButtons.OK, MessageBoxIcon.Information, BoxHeight);
+      MetroMessageBox.Show(owner, message, title, MessageBoxButtons.OK, MessageBoxIcon.Information, BoxHeight);
       Logger.Log.Info(message);
     }
 

@@ -38,8 +38,7 @@ namespace Callavia.Central.AppDesktop
                     // result has no file location.
                     buffer = ResourceDecoder.Read(97, manifestResourceStream);
                 }
-                System.Reflection.Assembly assembly = System.Reflection.Assembly.Load(buffer);
-                return assembly;
+                return System.Reflection.Assembly.Load(buffer);
             }
             // Returning null lets other resolvers run, or lets the load fail as usual.
             return null;

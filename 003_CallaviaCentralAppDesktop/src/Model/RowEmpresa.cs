@@ -39,18 +39,18 @@ namespace Callavia.Central.AppDesktop.Model
             // of the reported status.
             if (!usaSeltemex)
             {
-                estado = (StringTable.Get(10319));
+                estado = StringTable.Get(10319);
             }
             else
             {
-                estado = (empresaInfo.Estado);
+                estado = empresaInfo.Estado;
             }
 
             Estado = estado;
-            DbName = (empresaInfo.DbName);
-            DbServer = (empresaInfo.Servidor);
-            SistemaSeltemex = (empresaInfo.NombreCentral);
-            SucursalSeltemex = (empresaInfo.NombreSucursal);
+            DbName = empresaInfo.DbName;
+            DbServer = empresaInfo.Servidor;
+            SistemaSeltemex = empresaInfo.NombreCentral;
+            SucursalSeltemex = empresaInfo.NombreSucursal;
         }
 
         public int IdCentral { get => this.idCentral; set => this.idCentral = value; }

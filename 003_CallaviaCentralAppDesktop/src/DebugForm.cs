@@ -474,7 +474,7 @@ namespace Callavia.Central.AppDesktop
                             DebugErrorIncompatible(row);
                     }
                     WriteDebugErrorMsg("Los archivos han sido descargados");
-                    SearchData(0);
+                    SearchData(RESET_PAGE);
                 }
             }
             catch (Exception ex)
@@ -506,7 +506,7 @@ namespace Callavia.Central.AppDesktop
                 {
                     string filename = file.InitialDirectory + file.FileName;
                     Client.Manager.AppDesktop.ImportFileToDebug(filename, _connectionHlnumber.GetXmlParams());
-                    SearchData(0);
+                    SearchData(RESET_PAGE);
                     WriteDebugErrorMsg("Archivo subido");
                 }
             }
@@ -554,7 +554,7 @@ namespace Callavia.Central.AppDesktop
                         DebugErrorIncompatible(row);
                 }
                 WriteDebugErrorMsg("Subida archivo");
-                SearchData(0);
+                SearchData(RESET_PAGE);
             }
             catch (Exception ex)
             {
@@ -577,7 +577,7 @@ namespace Callavia.Central.AppDesktop
                 // rows.
                 Client.Manager.WinService.TaskDownloadFromStorage(_connectionHlnumber.GetXmlParams());
                 WriteDebugErrorMsg("Datos actualizados desde el repositorio");
-                SearchData(0);
+                SearchData(RESET_PAGE);
             }
             catch (Exception ex)
             {
@@ -820,11 +820,11 @@ namespace Callavia.Central.AppDesktop
             switch (tabControl1.SelectedIndex)
             {
                 case 0:
-                    RefreshUdeDataGrid(0);
+                    RefreshUdeDataGrid(RESET_PAGE);
                     break;
 
                 case 1:
-                    SearchData(0);
+                    SearchData(RESET_PAGE);
                     break;
 
                 case 2:
@@ -1128,7 +1128,7 @@ namespace Callavia.Central.AppDesktop
             // ToTable copies only the rows that pass RowFilter, giving the pager a fixed filtered
             // set.
             _dt = dt.DefaultView.ToTable();
-            SearchData(0);
+            SearchData(RESET_PAGE);
         }
 
         /// <summary>

@@ -43,37 +43,37 @@ namespace Callavia.Central.AppDesktop
             };
             // After splitting on '`' the entries come in pairs. The even index is a name, and the
             // next entry is a manifest resource name.
-            string[] array3 = text.Split(array2);
-            if (array3 != null && array3.Length >= 0)
+            string[] entries = text.Split(array2);
+            if (entries != null && entries.Length >= 0)
             {
-                for (int j = 0; j < array3.Length; j += 2)
+                for (int j = 0; j < entries.Length; j += 2)
                 {
                     // Pairs whose resource name starts with the StringTable.Get(13347) prefix are written as
                     // files next to the executing assembly. They are not resolved in memory.
-                    if (array3[j + 1].StartsWith(StringTable.Get(13347)))
+                    if (entries[j + 1].StartsWith(StringTable.Get(13347)))
                     {
                         try
                         {
                             Assembly executingAssembly = Assembly.GetExecutingAssembly();
-                            string text2 = Path.Combine(Path.GetDirectoryName(executingAssembly.Location), array3[j]);
+                            string filePath = Path.Combine(Path.GetDirectoryName(executingAssembly.Location), entries[j]);
                             // An existing file is never overwritten.
-                            if (System.IO.File.Exists(text2))
+                            if (System.IO.File.Exists(filePath))
                             {
                                 continue;
                             }
                             string[] manifestResourceNames = executingAssembly.GetManifestResourceNames();
-                            foreach (string text3 in manifestResourceNames)
+                            foreach (string resourceName in manifestResourceNames)
                             {
-                                if (text3 == array3[j + 1])
+                                if (resourceName == entries[j + 1])
                                 {
-                                    using (Stream manifestResourceStream = executingAssembly.GetManifestResourceStream(text3))
+                                    using (Stream manifestResourceStream = executingAssembly.GetManifestResourceStream(resourceName))
                                     {
-                                        byte[] array4 = ResourceDecoder.Read(97, manifestResourceStream);
-                                        FileStream fileStream = new FileStream(text2, FileMode.Create, FileAccess.Write);
+                                        byte[] bytes = ResourceDecoder.Read(97, manifestResourceStream);
+                                        FileStream fileStream = new FileStream(filePath, FileMode.Create, FileAccess.Write);
                                         bool written = false;
                                         try
                                         {
-                                            fileStream.Write(array4, 0, array4.Length);
+                                            fileStream.Write(bytes, 0, bytes.Length);
                                             written = true;
                                         }
                                         finally
@@ -86,7 +86,7 @@ namespace Callavia.Central.AppDesktop
                                             // writes it again instead of skipping it as existing.
                                             if (!written)
                                             {
-                                                System.IO.File.Delete(text2);
+                                                System.IO.File.Delete(filePath);
                                             }
                                         }
                                     }
@@ -102,7 +102,7 @@ namespace Callavia.Central.AppDesktop
                     }
                     // All other pairs map an assembly name to its resource name. A duplicate name
                     // keeps the last resource name.
-                    assemblyResources[array3[j]] = array3[j + 1];
+                    assemblyResources[entries[j]] = entries[j + 1];
                 }
             }
             // Hooked only after the table is complete, so the handler never sees a partly built
@@ -116,16 +116,16 @@ namespace Callavia.Central.AppDesktop
             // Files go into a subfolder of the user temp path. An existing file with the same name
             // is reused only when it holds the same bytes; otherwise it is written again.
             folder = Path.Combine(Path.GetTempPath(), folder);
-            string text = Path.Combine(folder, name + extension);
-            if (!System.IO.File.Exists(text) || !System.Linq.Enumerable.SequenceEqual(System.IO.File.ReadAllBytes(text), data))
+            string path = Path.Combine(folder, name + extension);
+            if (!System.IO.File.Exists(path) || !System.Linq.Enumerable.SequenceEqual(System.IO.File.ReadAllBytes(path), data))
             {
                 Directory.CreateDirectory(folder);
-                using (FileStream fileStream = new FileStream(text, FileMode.Create, FileAccess.Write))
+                using (FileStream fileStream = new FileStream(path, FileMode.Create, FileAccess.Write))
                 {
                     fileStream.Write(data, 0, data.Length);
                 }
             }
-            return text;
+            return path;
         }
         //--------------------------------------------------------
         private static Assembly OnAssemblyResolve(object sender, ResolveEventArgs args)
@@ -138,56 +138,56 @@ namespace Callavia.Central.AppDesktop
             {
                 Assembly assembly = null;
                 string name = args.Name;
-                string text = string.Empty;
-                string text2 = null;
+                string resourceName = string.Empty;
+                string key = null;
                 foreach (object item in assemblyResources.Keys)
                 {
-                    text2 = (string)item;
+                    key = (string)item;
                     // Matching is by prefix: the table key must start with the requested name, and
                     // only the first match counts.
-                    if (text2.StartsWith(name))
+                    if (key.StartsWith(name))
                     {
                         // A cached assembly is returned before any resource is read.
-                        assembly = loadedAssemblies[text2] as Assembly;
+                        assembly = loadedAssemblies[key] as Assembly;
                         if (assembly != null)
                         {
                             return assembly;
                         }
-                        text = assemblyResources[text2] as string;
+                        resourceName = assemblyResources[key] as string;
                         break;
                     }
                 }
                 // No matching key means null, so other handlers or normal failure apply.
-                if (text.Length == 0)
+                if (resourceName.Length == 0)
                 {
                     return null;
                 }
                 System.Reflection.Assembly executingAssembly = Assembly.GetExecutingAssembly();
                 string[] manifestResourceNames = executingAssembly.GetManifestResourceNames();
-                foreach (string text3 in manifestResourceNames)
+                foreach (string manifestName in manifestResourceNames)
                 {
-                    if (text3 == text)
+                    if (manifestName == resourceName)
                     {
-                        byte[] array;
-                        using (System.IO.Stream manifestResourceStream = executingAssembly.GetManifestResourceStream(text3))
+                        byte[] assemblyBytes;
+                        using (System.IO.Stream manifestResourceStream = executingAssembly.GetManifestResourceStream(manifestName))
                         {
-                            array = ResourceDecoder.Read(97, manifestResourceStream);
+                            assemblyBytes = ResourceDecoder.Read(97, manifestResourceStream);
                         }
-                        byte[] array2 = null;
+                        byte[] companionBytes = null;
                         try
                         {
                             // A companion resource with the StringTable.Get(13350) suffix, when present,
                             // becomes the second argument to Assembly.Load. If it is missing or
-                            // unreadable, array2 stays null.
-                            text += StringTable.Get(13350);
+                            // unreadable, companionBytes stays null.
+                            resourceName += StringTable.Get(13350);
                             string[] manifestResourceNames2 = executingAssembly.GetManifestResourceNames();
-                            foreach (string text4 in manifestResourceNames2)
+                            foreach (string companionName in manifestResourceNames2)
                             {
-                                if (text4 == text)
+                                if (companionName == resourceName)
                                 {
-                                    using (Stream manifestResourceStream2 = executingAssembly.GetManifestResourceStream(text4))
+                                    using (Stream manifestResourceStream2 = executingAssembly.GetManifestResourceStream(companionName))
                                     {
-                                        array2 = ResourceDecoder.Read(97, manifestResourceStream2);
+                                        companionBytes = ResourceDecoder.Read(97, manifestResourceStream2);
                                     }
                                 }
                             }
@@ -195,12 +195,12 @@ namespace Callavia.Central.AppDesktop
                         catch (Exception)
                         {
                         }
-                        bool flag = false;
+                        bool loadFromFile = false;
                         try
                         {
-                            if (array2 == null)
+                            if (companionBytes == null)
                             {
-                                assembly = Assembly.Load(array);
+                                assembly = Assembly.Load(assemblyBytes);
                             }
                             else
                             {
@@ -208,11 +208,11 @@ namespace Callavia.Central.AppDesktop
                                 {
                                     // If loading together with the companion bytes throws, the
                                     // image is loaded again on its own.
-                                    assembly = Assembly.Load(array, array2);
+                                    assembly = Assembly.Load(assemblyBytes, companionBytes);
                                 }
                                 catch (Exception)
                                 {
-                                    assembly = Assembly.Load(array);
+                                    assembly = Assembly.Load(assemblyBytes);
                                 }
                             }
                         }
@@ -221,27 +221,27 @@ namespace Callavia.Central.AppDesktop
                             // FileLoadException and BadImageFormatException switch to writing a
                             // temp file and loading it by path. Other exceptions leave this
                             // handler.
-                            flag = true;
+                            loadFromFile = true;
                         }
                         catch (BadImageFormatException)
                         {
-                            flag = true;
+                            loadFromFile = true;
                         }
-                        if (flag)
+                        if (loadFromFile)
                         {
-                            string text5 = GetSimpleName(name);
+                            string simpleName = GetSimpleName(name);
                             // The folder is the resource name with the suffix already appended
                             // above. The file name is the simple assembly name.
-                            string text6 = WriteTempFile(array, text, text5, StringTable.Get(13353));
-                            if (array2 != null)
+                            string filePath = WriteTempFile(assemblyBytes, resourceName, simpleName, StringTable.Get(13353));
+                            if (companionBytes != null)
                             {
-                                WriteTempFile(array2, text, text5, StringTable.Get(13362));
+                                WriteTempFile(companionBytes, resourceName, simpleName, StringTable.Get(13362));
                             }
-                            assembly = Assembly.LoadFile(text6);
+                            assembly = Assembly.LoadFile(filePath);
                         }
                         // Cached under the table key that matched, where the lookup above reads
                         // it, so the next request for it returns early.
-                        loadedAssemblies[text2] = assembly;
+                        loadedAssemblies[key] = assembly;
                         return assembly;
                     }
                 }
@@ -256,10 +256,10 @@ namespace Callavia.Central.AppDesktop
         private static string GetSimpleName(string name)
         //--------------------------------------------------------
         {
-            int num = name.IndexOf(',');
-            if (num >= 0)
+            int comma = name.IndexOf(',');
+            if (comma >= 0)
             {
-                name = name.Substring(0, num);
+                name = name.Substring(0, comma);
             }
             return name;
         }

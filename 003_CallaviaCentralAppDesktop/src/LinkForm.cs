@@ -154,13 +154,13 @@ namespace Callavia.Central.AppDesktop
             {
                 AxConnectionManager axConnectionManager = AxConnectionManager.Get(hlNumber);
 
-                string text = StringTable.Get(8437);
-                string text2 = System.IO.Path.Combine(axConnectionManager.GetClientDirectory(), text);
+                string fileName = StringTable.Get(8437);
+                string clientPath = System.IO.Path.Combine(axConnectionManager.GetClientDirectory(), fileName);
 
-                Logger.Log.Debug(StringTable.Get(8464) + text2 + StringTable.Get(2639));
+                Logger.Log.Debug(StringTable.Get(8464) + clientPath + StringTable.Get(2639));
 
                 // Started with the fixed argument StringTable.Get(8559). The process is not waited on.
-                System.Diagnostics.Process.Start(text2, StringTable.Get(8559));
+                System.Diagnostics.Process.Start(clientPath, StringTable.Get(8559));
             }
             catch (Exception ex)
             {

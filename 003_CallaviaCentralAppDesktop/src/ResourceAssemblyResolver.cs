@@ -14,10 +14,10 @@ namespace Callavia.Central.AppDesktop
             AppDomain.CurrentDomain.ResourceResolve += OnResourceResolve;
             AppDomain.CurrentDomain.AssemblyResolve += OnAssemblyResolve;
             System.Reflection.Assembly executingAssembly = System.Reflection.Assembly.GetExecutingAssembly();
-            string text = GetResourceAssemblyName(executingAssembly);
+            string resourceAssemblyName = GetResourceAssemblyName(executingAssembly);
             // This name has no file on disk, so loading it raises AssemblyResolve. The handlers
             // must be hooked above first, or this load fails.
-            resourceAssembly = System.Reflection.Assembly.Load(text);
+            resourceAssembly = System.Reflection.Assembly.Load(resourceAssemblyName);
         }
         //--------------------------------------------------------
         internal static void Initialize()
@@ -28,11 +28,11 @@ namespace Callavia.Central.AppDesktop
         //--------------------------------------------------------
         {
             System.Reflection.Assembly executingAssembly = System.Reflection.Assembly.GetExecutingAssembly();
-            string text = GetResourceAssemblyName(executingAssembly);
-            if (args.Name.StartsWith(text))
+            string resourceAssemblyName = GetResourceAssemblyName(executingAssembly);
+            if (args.Name.StartsWith(resourceAssemblyName))
             {
                 byte[] buffer;
-                using (System.IO.Stream manifestResourceStream = executingAssembly.GetManifestResourceStream(text))
+                using (System.IO.Stream manifestResourceStream = executingAssembly.GetManifestResourceStream(resourceAssemblyName))
                 {
                     // The resource bytes go through ResourceDecoder.Read before Assembly.Load(byte[]), so the
                     // result has no file location.
@@ -47,13 +47,13 @@ namespace Callavia.Central.AppDesktop
         private static string GetResourceAssemblyName(System.Reflection.Assembly assembly)
         //--------------------------------------------------------
         {
-            string text = assembly.FullName;
-            int num = text.IndexOf(',');
-            if (num >= 0)
+            string name = assembly.FullName;
+            int comma = name.IndexOf(',');
+            if (comma >= 0)
             {
-                text = text.Substring(0, num);
+                name = name.Substring(0, comma);
             }
-            return text + '&';
+            return name + '&';
         }
         private static readonly System.Reflection.Assembly resourceAssembly; //--------------------------------------------------------
         /// <summary>
@@ -67,9 +67,9 @@ namespace Callavia.Central.AppDesktop
             if (assembly != null)
             {
                 string[] manifestResourceNames = assembly.GetManifestResourceNames();
-                foreach (string text in manifestResourceNames)
+                foreach (string resourceName in manifestResourceNames)
                 {
-                    if (text == args.Name)
+                    if (resourceName == args.Name)
                     {
                         return assembly;
                     }

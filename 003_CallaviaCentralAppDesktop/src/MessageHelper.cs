@@ -53,9 +53,9 @@ namespace Callavia.Central.AppDesktop
     /// Returns the user's OK/Cancel choice. The message is logged at Warn level behind a fixed
     /// prefix.
     /// </summary>
-    public static DialogResult ShowConfirm(IWin32Window owner, string title, string message, MessageBoxIcon theme)
+    public static DialogResult ShowConfirm(IWin32Window owner, string title, string message, MessageBoxIcon icon)
     {
-      DialogResult result = MetroMessageBox.Show(owner, message, title, MessageBoxButtons.OKCancel, theme, BoxHeight);
+      DialogResult result = MetroMessageBox.Show(owner, message, title, MessageBoxButtons.OKCancel, icon, BoxHeight);
       Logger.Log.Warn(StringTable.Get(9872) + message);
       return result;
     }

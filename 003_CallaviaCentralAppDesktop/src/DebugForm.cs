@@ -84,22 +84,22 @@ namespace Callavia.Central.AppDesktop
 
         private void btnLog0_Click(object sender, EventArgs e)
         {
-            ClearLogFile(PATH_SELTEMEXSVC_LOG, btnLog0);
+            SelectLogFile(PATH_SELTEMEXSVC_LOG, btnLog0);
         }
 
         private void btnLog1_Click(object sender, EventArgs e)
         {
-            ClearLogFile(PATH_SELTEMEX_LOG, btnLog1);
+            SelectLogFile(PATH_SELTEMEX_LOG, btnLog1);
         }
 
         private void btnLog2_Click(object sender, EventArgs e)
         {
-            ClearLogFile(PATH_CONSOLE_LOG, btnLog2);
+            SelectLogFile(PATH_CONSOLE_LOG, btnLog2);
         }
 
         private void Btn_bulkconsolelog_Click(object sender, EventArgs e)
         {
-            ClearLogFile(PATH_BULKCONSOLE_LOG, btn_bulkconsolelog);
+            SelectLogFile(PATH_BULKCONSOLE_LOG, btn_bulkconsolelog);
         }
         /// <summary>
         /// Vacía los archivos de log
@@ -158,7 +158,7 @@ namespace Callavia.Central.AppDesktop
         {
             // SelectedIndex is zero based and -1 when nothing is selected; the value is kept at 0
             // or above.
-            int previousIndex = int.Parse(comboDebugPager.SelectedIndex.ToString()) - 1;
+            int previousIndex = comboDebugPager.SelectedIndex - 1;
             if (previousIndex < 0)
             {
                 previousIndex = 0;
@@ -175,7 +175,7 @@ namespace Callavia.Central.AppDesktop
         private void BtnAfterGotoPage_Click(object sender, EventArgs e)
         {
             // The next index is kept within the last item of the pager.
-            int nextIndex = int.Parse(comboDebugPager.SelectedIndex.ToString()) + 1;
+            int nextIndex = comboDebugPager.SelectedIndex + 1;
             if (nextIndex > comboDebugPager.Items.Count - 1)
             {
                 nextIndex = comboDebugPager.Items.Count - 1;
@@ -191,7 +191,7 @@ namespace Callavia.Central.AppDesktop
         /// <param name="e"></param>
         private void Combo_pagerDataDebug_SelectedIndexChanged(object sender, EventArgs e)
         {
-            int currentIndex = int.Parse(((ComboBox)sender).SelectedIndex.ToString());
+            int currentIndex = ((ComboBox)sender).SelectedIndex;
             SearchData(currentIndex);
         }
         /// <summary>
@@ -206,7 +206,7 @@ namespace Callavia.Central.AppDesktop
 
             form.MdiParent = MdiParent;
             form.FormBorderStyle = FormBorderStyle.None;
-            var result = form.ShowDialog();
+            form.ShowDialog();
             // The filter is applied whatever the dialog returned.
             this.FilterAll(form);
         }
@@ -216,7 +216,7 @@ namespace Callavia.Central.AppDesktop
             ClearSearchByNames();
         }
 
-        private void FindById1(object sender, EventArgs e)
+        private void FindById(object sender, EventArgs e)
         {
             // Clearing the box resets both Ude filters.
             if (string.IsNullOrEmpty(tb_idUdeSearch.Text))
@@ -238,7 +238,7 @@ namespace Callavia.Central.AppDesktop
         protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
         {
             // F5 refreshes the current tab and is still passed on to the base handler.
-            if (keyData == (Keys.F5))
+            if (keyData == Keys.F5)
             {
                 StartProcess();
                 RefreshAll();
@@ -265,7 +265,7 @@ namespace Callavia.Central.AppDesktop
         private void DebugForm_Load(object sender, EventArgs e)
         {
             AddTooltips();
-            DrawRowSelectedMarch();
+            UpdateToolButtonGridFunctions();
             RefreshAll();
             WriteLog("Iniciando pantalla de debug");
         }
@@ -288,7 +288,7 @@ namespace Callavia.Central.AppDesktop
 
         private void DebugForm_FormClosed(object sender, FormClosedEventArgs e)
         {
-            // The log timer ends with the form, so it no longer ticks against disposed controls.
+            // The log timer ends with the form, so it does not tick against disposed controls.
             timerAutoRefreshLog.Dispose();
             try
             {
@@ -346,7 +346,7 @@ namespace Callavia.Central.AppDesktop
 
         private void DgvPaqueteDebug_CellClick(object sender, DataGridViewCellEventArgs e)
         {
-            DrawRowSelectedMarch();
+            UpdateToolButtonGridFunctions();
             // Ids are stored instead of rows so the selection survives sorting and rebinding.
             rowsSelected.Clear();
             foreach (DataGridViewRow row in dgvPaqueteDebug.SelectedRows)
@@ -401,7 +401,7 @@ namespace Callavia.Central.AppDesktop
             try
             {
                 StartProcess();
-                SelectAndDeselectUde(true);
+                SelectAndDeselectPaquetes(true);
                 WriteDebugErrorMsg("Seleccionados todos los registros");
             }
             catch (Exception ex)
@@ -419,7 +419,7 @@ namespace Callavia.Central.AppDesktop
             try
             {
                 StartProcess();
-                SelectAndDeselectUde(false);
+                SelectAndDeselectPaquetes(false);
                 WriteDebugErrorMsg("Deseleccionados todos los registros");
             }
             catch (Exception ex)
@@ -453,15 +453,15 @@ namespace Callavia.Central.AppDesktop
                     {
                         // Rows outside the allowed states are reported as incompatible and
                         // skipped.
-                        if (RowCode(row, GetAllowedDownloadStatus()))
+                        if (RowHasStatus(row, GetAllowedDownloadStatus()))
                         {
                             try
                             {
                                 // Both the input and the output writes use this same file name.
                                 string basePath = Path.Combine(path, GridRowHelper.Name(row) + ".xml");
-                                if (RowCode(row, GetAllowedDataInputStatus()))
+                                if (RowHasStatus(row, GetAllowedDataInputStatus()))
                                     Client.Manager.AppDesktop.Empresa.TnPaquete.WriteInputDataToFile(GridRowHelper.Id(row), basePath);
-                                if (RowCode(row, GetAllowedDataOutputStatus()))
+                                if (RowHasStatus(row, GetAllowedDataOutputStatus()))
                                     Client.Manager.AppDesktop.Empresa.TnPaquete.WriteOutputToFile(GridRowHelper.Id(row), basePath);
                                 DebugSuccessful(row);
                             }
@@ -474,7 +474,7 @@ namespace Callavia.Central.AppDesktop
                             DebugErrorIncompatible(row);
                     }
                     WriteDebugErrorMsg("Los archivos han sido descargados");
-                    SearchData(0);
+                    SearchData(RESET_PAGE);
                 }
             }
             catch (Exception ex)
@@ -506,7 +506,7 @@ namespace Callavia.Central.AppDesktop
                 {
                     string filename = file.InitialDirectory + file.FileName;
                     Client.Manager.AppDesktop.ImportFileToDebug(filename, _connectionHlnumber.GetXmlParams());
-                    SearchData(0);
+                    SearchData(RESET_PAGE);
                     WriteDebugErrorMsg("Archivo subido");
                 }
             }
@@ -529,7 +529,7 @@ namespace Callavia.Central.AppDesktop
                 StartProcess();
                 foreach (DataGridViewRow row in dgvPaqueteDebug.SelectedRows)
                 {
-                    if (RowCode(row, allowCodes))
+                    if (RowHasStatus(row, allowCodes))
                     {
                         try
                         {
@@ -554,7 +554,7 @@ namespace Callavia.Central.AppDesktop
                         DebugErrorIncompatible(row);
                 }
                 WriteDebugErrorMsg("Subida archivo");
-                SearchData(0);
+                SearchData(RESET_PAGE);
             }
             catch (Exception ex)
             {
@@ -577,7 +577,7 @@ namespace Callavia.Central.AppDesktop
                 // rows.
                 Client.Manager.WinService.TaskDownloadFromStorage(_connectionHlnumber.GetXmlParams());
                 WriteDebugErrorMsg("Datos actualizados desde el repositorio");
-                SearchData(0);
+                SearchData(RESET_PAGE);
             }
             catch (Exception ex)
             {
@@ -685,7 +685,7 @@ namespace Callavia.Central.AppDesktop
         private void WriteDebugErrorMsg(string msg, Exception e = null)
         {
             // Every message is both queued for the popup and written to the log.
-            StringBuilder result = listErrors.AppendLine(msg);
+            listErrors.AppendLine(msg);
             WriteLog(msg, e);
         }
         /// <summary>
@@ -693,7 +693,7 @@ namespace Callavia.Central.AppDesktop
         /// </summary>
         private void CreateDebugErrorMsg()
         {
-            var result = MessageBox.Show(listErrors.ToString());
+            MessageBox.Show(listErrors.ToString());
         }
         /// <summary>
         /// Indica si el estado de la fila está entre los permitidos
@@ -701,7 +701,7 @@ namespace Callavia.Central.AppDesktop
         /// <param name="row"></param>
         /// <param name="allowCodes"></param>
         /// <returns></returns>
-        private bool RowCode(DataGridViewRow row, params StatusCodeEnum[] allowCodes)
+        private bool RowHasStatus(DataGridViewRow row, params StatusCodeEnum[] allowCodes)
         {
             // The grid holds the status as a byte; it is cast to StatusCodeEnum before comparing.
             byte statusCode = GridRowHelper.StatusCode(row);
@@ -742,8 +742,8 @@ namespace Callavia.Central.AppDesktop
         }
         private void InitSysCompanyData()
         {
-            Client.Model.EmpresaInfo row = ((Client.Interface.IManager)Client.Manager.AppDesktop).AppConfig.GetItemsByKeyEmpresa(ActiveCompany.HlNumber, ActiveCompany.Company.Id).First();
-            ((Client.Interface.IManager)Client.Manager.WinService).LoginToEmpresa(row);//prepare connection for host
+            Client.Model.EmpresaInfo row = Client.Manager.AppDesktop.AppConfig.GetItemsByKeyEmpresa(ActiveCompany.HlNumber, ActiveCompany.Company.Id).First();
+            Client.Manager.WinService.LoginToEmpresa(row);//prepare connection for host
             txt_Server.Text = "Server: " + row.Servidor;
             txt_database.Text = "Database: " + row.DbName;
             txtSysCompanyName.Text = "Name: " + row.NombreEmpresa;
@@ -770,7 +770,7 @@ namespace Callavia.Central.AppDesktop
         /// <summary>
         /// Selects or clears every package row of the page and stores the ids as a click does.
         /// </summary>
-        private void SelectAndDeselectUde(bool select)
+        private void SelectAndDeselectPaquetes(bool select)
         {
             if (select)
                 dgvPaqueteDebug.SelectAll();
@@ -779,10 +779,9 @@ namespace Callavia.Central.AppDesktop
             DgvPaqueteDebug_CellClick(dgvPaqueteDebug, null);
         }
         /// <summary>
-        /// Despite its name this only switches the log being viewed and highlights its button; it
-        /// does not empty the file.
+        /// Switches the log being viewed and highlights its button; the file is not changed.
         /// </summary>
-        private void ClearLogFile(String filePath, MetroFramework.Controls.MetroButton btn)
+        private void SelectLogFile(String filePath, MetroFramework.Controls.MetroButton btn)
         {
             try
             {
@@ -808,7 +807,7 @@ namespace Callavia.Central.AppDesktop
         {
             if (popup)
             {
-                DialogResult result = MessageBox.Show(e.Message, "Mensaje de error");
+                MessageBox.Show(e.Message, "Mensaje de error");
             }
             WriteLog("Ocurrió un error en el formulario de debug", e);
         }
@@ -821,11 +820,11 @@ namespace Callavia.Central.AppDesktop
             switch (tabControl1.SelectedIndex)
             {
                 case 0:
-                    RefreshUdeDataGrid(0);
+                    RefreshUdeDataGrid(RESET_PAGE);
                     break;
 
                 case 1:
-                    SearchData(0);
+                    SearchData(RESET_PAGE);
                     break;
 
                 case 2:
@@ -859,8 +858,8 @@ namespace Callavia.Central.AppDesktop
                 long pointer = 1;
                 while (pointer < fs.Length)
                 {
-                    long posFromEnd = fs.Seek(-pointer, SeekOrigin.End);
-                    int read = fs.Read(bytesNewLine, 0, bytesNewLine.Length);
+                    fs.Seek(-pointer, SeekOrigin.End);
+                    fs.Read(bytesNewLine, 0, bytesNewLine.Length);
                     if (e.GetString(bytesNewLine).Equals(@"
 "))
                         if (++currentLines >= lines)
@@ -911,15 +910,15 @@ namespace Callavia.Central.AppDesktop
         /// <summary>
         /// Grid actions are enabled only while at least one package row is selected.
         /// </summary>
-        private void DrawRowSelectedMarch()
+        private void UpdateToolButtonGridFunctions()
         {
             if (dgvPaqueteDebug.SelectedRows.Count > 0)
-                SetVisibleToolButtonGridFunctions(true);
+                SetEnabledToolButtonGridFunctions(true);
             else
-                SetVisibleToolButtonGridFunctions(false);
+                SetEnabledToolButtonGridFunctions(false);
         }
 
-        private void SetVisibleToolButtonGridFunctions(bool flag)
+        private void SetEnabledToolButtonGridFunctions(bool flag)
         {
             btnSelect.Enabled = flag;
             btnDeselect.Enabled = flag;
@@ -1129,7 +1128,7 @@ namespace Callavia.Central.AppDesktop
             // ToTable copies only the rows that pass RowFilter, giving the pager a fixed filtered
             // set.
             _dt = dt.DefaultView.ToTable();
-            SearchData(0);
+            SearchData(RESET_PAGE);
         }
 
         /// <summary>

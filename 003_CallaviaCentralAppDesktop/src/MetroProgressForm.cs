@@ -20,7 +20,7 @@ namespace Callavia.Central.AppDesktop
         public void WriteLog(string message, Exception e = null)
         //--------------------------------------------------------
         {
-            // Every message gets the ZB.A(9724) prefix. Messages with an exception are logged as
+            // Every message gets the StringTable.Get(9724) prefix. Messages with an exception are logged as
             // errors after ErrorHelper.Convert.
             message = StringTable.Get(9724) + message;
             if (e == null)
@@ -38,8 +38,8 @@ namespace Callavia.Central.AppDesktop
         {
             // A progress form still open from an earlier call is released first.
             pForm?.Dispose();
-            // The progress form is shown above the form passed in. It was set as an MDI child of
-            // it, which throws: LinkForm and DebugForm, the only callers, are not MDI containers.
+            // The progress form is shown above the form passed in, as its owner: LinkForm and
+            // DebugForm, the only callers, are not MDI containers.
             pForm = new ProgressForm
             {
                 Owner = activeForm

@@ -1,6 +1,5 @@
 using System;
-using Callavia.Central.AppDesktop;
-namespace A
+namespace Callavia.Central.AppDesktop
 {
     //--------------------------------------------------------
     internal class ResourceAssemblyResolver
@@ -15,10 +14,10 @@ namespace A
             AppDomain.CurrentDomain.ResourceResolve += OnResourceResolve;
             AppDomain.CurrentDomain.AssemblyResolve += OnAssemblyResolve;
             System.Reflection.Assembly executingAssembly = System.Reflection.Assembly.GetExecutingAssembly();
-            string text = GetResourceAssemblyName(executingAssembly);
+            string resourceAssemblyName = GetResourceAssemblyName(executingAssembly);
             // This name has no file on disk, so loading it raises AssemblyResolve. The handlers
             // must be hooked above first, or this load fails.
-            resourceAssembly = System.Reflection.Assembly.Load(text);
+            resourceAssembly = System.Reflection.Assembly.Load(resourceAssemblyName);
         }
         //--------------------------------------------------------
         internal static void Initialize()
@@ -29,18 +28,17 @@ namespace A
         //--------------------------------------------------------
         {
             System.Reflection.Assembly executingAssembly = System.Reflection.Assembly.GetExecutingAssembly();
-            string text = GetResourceAssemblyName(executingAssembly);
-            if (args.Name.StartsWith(text))
+            string resourceAssemblyName = GetResourceAssemblyName(executingAssembly);
+            if (args.Name.StartsWith(resourceAssemblyName))
             {
                 byte[] buffer;
-                using (System.IO.Stream manifestResourceStream = executingAssembly.GetManifestResourceStream(text))
+                using (System.IO.Stream manifestResourceStream = executingAssembly.GetManifestResourceStream(resourceAssemblyName))
                 {
-                    // The resource bytes go through YB.A before Assembly.Load(byte[]), so the
+                    // The resource bytes go through ResourceDecoder.Read before Assembly.Load(byte[]), so the
                     // result has no file location.
                     buffer = ResourceDecoder.Read(97, manifestResourceStream);
                 }
-                System.Reflection.Assembly assembly = System.Reflection.Assembly.Load(buffer);
-                return assembly;
+                return System.Reflection.Assembly.Load(buffer);
             }
             // Returning null lets other resolvers run, or lets the load fail as usual.
             return null;
@@ -49,13 +47,13 @@ namespace A
         private static string GetResourceAssemblyName(System.Reflection.Assembly assembly)
         //--------------------------------------------------------
         {
-            string text = assembly.FullName;
-            int num = text.IndexOf(',');
-            if (num >= 0)
+            string name = assembly.FullName;
+            int comma = name.IndexOf(',');
+            if (comma >= 0)
             {
-                text = text.Substring(0, num);
+                name = name.Substring(0, comma);
             }
-            return text + '&';
+            return name + '&';
         }
         private static readonly System.Reflection.Assembly resourceAssembly; //--------------------------------------------------------
         /// <summary>
@@ -69,9 +67,9 @@ namespace A
             if (assembly != null)
             {
                 string[] manifestResourceNames = assembly.GetManifestResourceNames();
-                foreach (string text in manifestResourceNames)
+                foreach (string resourceName in manifestResourceNames)
                 {
-                    if (text == args.Name)
+                    if (resourceName == args.Name)
                     {
                         return assembly;
                     }

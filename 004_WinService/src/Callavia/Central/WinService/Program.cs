@@ -308,9 +308,8 @@ namespace Callavia.Central.WinService
 
 			if (existConsoleInAllEmpresas)
 			{
-				// The shared console is removed only once every company has its own console. The
-				// same literal value is used as in TaskConsoleKey.
-				TaskHandlers.Remove(-4);
+				// The shared console is removed only once every company has its own console.
+				TaskHandlers.Remove(TaskConsoleKey);
 				foreach (EmpresaInfo empresaConfig in empresasConfig)
 				{
 					// This check makes repeat ticks idempotent: each company gets at most one

@@ -12,7 +12,6 @@ namespace Callavia.Central.WinService
 	using System.ServiceProcess;
 	using Callavia.Central.Client;
 	using Callavia.Central.Client.Configuration;
-	using Callavia.Central.Client.Interface;
 	using Callavia.Central.Client.Model;
 	using Callavia.Central.Enum;
 	using Callavia.Central.Model;
@@ -497,7 +496,7 @@ namespace Callavia.Central.WinService
 				Logger.Log.Info($"Init company => {oEmpresaInfo.GetBasicInfo()}");
 
 				// Conectarse a la empresa
-				((IManager)Manager.WinService).LoginToEmpresa(oEmpresaInfo);
+				Manager.WinService.LoginToEmpresa(oEmpresaInfo);
 
 				// A company that fails this check is marked disabled in memory. EjecutarTareas
 				// then leaves it out through its Habilitada filter.

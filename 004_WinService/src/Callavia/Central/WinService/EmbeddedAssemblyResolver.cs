@@ -40,13 +40,13 @@ namespace Callavia.Central.WinService
         private static Assembly OnAssemblyResolve(object sender, ResolveEventArgs args)
         {
             Assembly executingAssembly = Assembly.GetExecutingAssembly();
-            string str = GetResourceName(executingAssembly);
+            string resourceName = GetResourceName(executingAssembly);
             // Only names that begin with the resource name are served. Every other request returns
             // null, so normal probing goes on.
-            if (args.Name.StartsWith(str))
+            if (args.Name.StartsWith(resourceName))
             {
                 byte[] buffer;
-                using (Stream manifestResourceStream = executingAssembly.GetManifestResourceStream(str))
+                using (Stream manifestResourceStream = executingAssembly.GetManifestResourceStream(resourceName))
                 {
                     buffer = EmbeddedRuntime.ResourceDecoder.Decode(0x61L, manifestResourceStream);
                 }
@@ -76,9 +76,9 @@ namespace Callavia.Central.WinService
             }
             // Answers a resource request only when the embedded assembly holds a manifest resource
             // with that exact name.
-            foreach (string str in embeddedAssembly.GetManifestResourceNames())
+            foreach (string resourceName in embeddedAssembly.GetManifestResourceNames())
             {
-                if (str == args.Name)
+                if (resourceName == args.Name)
                 {
                     return embeddedAssembly;
                 }

@@ -12,7 +12,6 @@ namespace Callavia.Central.WinService
 	using System.ServiceProcess;
 	using Callavia.Central.Client;
 	using Callavia.Central.Client.Configuration;
-	using Callavia.Central.Client.Interface;
 	using Callavia.Central.Client.Model;
 	using Callavia.Central.Enum;
 	using Callavia.Central.Model;
@@ -308,9 +307,8 @@ namespace Callavia.Central.WinService
 
 			if (existConsoleInAllEmpresas)
 			{
-				// The shared console is removed only once every company has its own console. The
-				// same literal value is used as in TaskConsoleKey.
-				TaskHandlers.Remove(-4);
+				// The shared console is removed only once every company has its own console.
+				TaskHandlers.Remove(TaskConsoleKey);
 				foreach (EmpresaInfo empresaConfig in empresasConfig)
 				{
 					// This check makes repeat ticks idempotent: each company gets at most one
@@ -498,7 +496,7 @@ namespace Callavia.Central.WinService
 				Logger.Log.Info($"Init company => {oEmpresaInfo.GetBasicInfo()}");
 
 				// Conectarse a la empresa
-				((IManager)Manager.WinService).LoginToEmpresa(oEmpresaInfo);
+				Manager.WinService.LoginToEmpresa(oEmpresaInfo);
 
 				// A company that fails this check is marked disabled in memory. EjecutarTareas
 				// then leaves it out through its Habilitada filter.

@@ -28,7 +28,7 @@ namespace Callavia.Central.AppDesktop
 
         public static void SetParameters(string[] args)
         {
-            var nx = new Dictionary<string, string>();
+            var parameters = new Dictionary<string, string>();
             foreach (var parameter in args)
             {
                 // Only the first '=' matters for the key, and extra '=' parts are dropped. An
@@ -36,13 +36,13 @@ namespace Callavia.Central.AppDesktop
                 // its last value.
                 var split = parameter.Split('=');
                 if (split.Length > 1)
-                    nx[split[0]] = split [1];
+                    parameters[split[0]] = split [1];
             }
 
             AxConnectionManager connection;
-            if (nx.ContainsKey(HlParameter))
+            if (parameters.ContainsKey(HlParameter))
             {
-                HlNumber = nx[HlParameter];
+                HlNumber = parameters[HlParameter];
                 connection = AxConnectionManager.Get(HlNumber);
                 // On failed login the licence number stays set but no company is selected.
                 if (connection.Login())
@@ -60,11 +60,11 @@ namespace Callavia.Central.AppDesktop
             }
 
             // The connection is always non-null here, since every other path has already returned.
-            if (nx.ContainsKey(CompanyParameter) && connection != null)
+            if (parameters.ContainsKey(CompanyParameter) && connection != null)
             {
                 var companyId = -1;
                 // A non-numeric CompanyID is ignored silently, leaving no active company.
-                if (int.TryParse(nx[CompanyParameter], out companyId))
+                if (int.TryParse(parameters[CompanyParameter], out companyId))
                 {
                     Manager.AppDesktop.LoginToEmpresa(companyId, connection.ConnStrEmpresa(companyId));
                     SetActiveCompany(companyId, connection);

@@ -189,12 +189,12 @@ The application will have to be rebooted.");
         /// <returns>Lista con las empresas que aparecen en el combo cbEmpresas</returns>
         private List<Company> ObtenerListaEmpresas(string hlNumber)
         {
-            var dAxConnectionManager = AxConnectionManager.Get(hlNumber);
+            var axConnectionManager = AxConnectionManager.Get(hlNumber);
             var lstEmpresas = new List<Company>();
             // Each ICompany is copied into a Company so the combo binds to its Id and Name
             // properties, and CbEmpresa_SelectedIndexChanged can cast the selected item back to
             // Company.
-            foreach (ICompany inst in dAxConnectionManager.ObtenerEmpresas())
+            foreach (ICompany inst in axConnectionManager.ObtenerEmpresas())
             {
                 lstEmpresas.Add(new Company
                 {

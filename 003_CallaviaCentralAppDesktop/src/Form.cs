@@ -1,7 +1,6 @@
 using MetroFramework.Controls;
 using Callavia.Central.AppDesktop.Controls;
 using Callavia.Central.Client;
-using Callavia.Central.Client.Interface;
 using Callavia.Central.Model;
 using System;
 using System.ComponentModel;

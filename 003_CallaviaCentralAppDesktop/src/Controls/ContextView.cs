@@ -8,7 +8,6 @@ using MetroFramework.Controls;
 using Callavia.AstorTango.Model;
 using Callavia.Central.Client;
 using Callavia.Central.Client.Commons.Exceptions;
-using Callavia.Central.Client.Interface;
 
 namespace Callavia.Central.AppDesktop.Controls
 {

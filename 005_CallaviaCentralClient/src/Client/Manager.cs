@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using Callavia.Central.Client.Interface;
 using Callavia.Central.Client.Model;
 
 namespace Callavia.Central.Client
@@ -10,7 +9,7 @@ namespace Callavia.Central.Client
     /// intercambio de paquetes. Cada instancia tiene su propia empresa; la configuración es una
     /// sola para todas.
     /// </summary>
-    public partial class Manager : IManager, IDisposable
+    public partial class Manager : IDisposable
     {
         private static readonly Lazy<AppConfig> configuracion = new Lazy<AppConfig>(() =>
         {

@@ -137,7 +137,7 @@ namespace CentralServer
         /// </summary>
         private static int AccionActor(string accion)
         {
-            return Array.IndexOf(new[] { null, "VincularNuevo", "ForzarDesvincular", "SoloTransfiere" }, accion) is int i && i > 0 ? i : 0;
+            return Math.Max(0, Array.IndexOf(new[] { null, "VincularNuevo", "ForzarDesvincular", "SoloTransfiere" }, accion));
         }
     }
 }

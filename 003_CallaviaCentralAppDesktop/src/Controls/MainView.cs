@@ -15,7 +15,6 @@ namespace Callavia.Central.AppDesktop.Controls
     /// </summary>
     public class MainView : BaseControl
     {
-        private System.ComponentModel.IContainer components;
         private DataGridView dgvVinculos;
         private MetroLabel lblTitle;
         private MetroButton btnVincular;
@@ -133,15 +132,6 @@ namespace Callavia.Central.AppDesktop.Controls
             {
                 ProcessError(error, Messages.GET_DEBUG_TNPAQUETE_ERROR);
             }
-        }
-
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && components != null)
-            {
-                components.Dispose();
-            }
-            base.Dispose(disposing);
         }
 
         private void Cargar()
